@@ -1,0 +1,6 @@
+#region using
+using eCTDViewer4.DBCommon;
+
+#endregion
+namespace eCTDViewer4.DBBusiness
+{ }

@@ -1,0 +1,11 @@
+#region using
+using System.Windows.Forms;
+using LidorSystems.IntegralUI.Lists;
+using eCTDViewer4;
+using eCTDViewer4.DBForms;
+using eCTDViewer4.DBCommon;
+using eCTDViewer4.DBBusiness;
+#endregion
+
+namespace eCTDViewer4.DBBusiness
+{ }

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+public class INFO_CVCode
+{
+   public  string code;
+   public  string ShortName;
+   public  string LongName;
+   public  string VersionUri;
+   public  Dictionary<string, string> list = new Dictionary<string, string>();
+
+}

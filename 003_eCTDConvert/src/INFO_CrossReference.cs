@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+public class INFO_CrossReference
+{
+        public string crossKey;
+        public string title;
+        public bool isOtherApplication = false;
+        public List<INFO_contextOfUse> couList = new List<INFO_contextOfUse>();
+}

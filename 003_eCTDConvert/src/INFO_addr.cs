@@ -1,0 +1,5 @@
+public class INFO_addr
+{
+    public string value;
+    public string type;
+}

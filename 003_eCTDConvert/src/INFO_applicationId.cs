@@ -1,0 +1,9 @@
+    using eCTDConvert.MelneLor;
+public class INFO_applicationId
+{
+      public string id;
+        public string extension;
+        public string country;
+        public string number;
+       
+}

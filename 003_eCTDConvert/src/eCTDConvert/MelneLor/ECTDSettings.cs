@@ -1,0 +1,12 @@
+namespace eCTDConvert.MelneLor
+{
+    class ECTDSettings
+    {
+        public const string submissionUnitFlag = "submissionunit.xml";
+        public const string indexFlag = "index.xml";
+        public static string region = RegionType.Default;
+
+
+
+    }
+}
