@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+namespace eCTDConvert.DBBusiness;
 
 public class INFO_CVCode
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+namespace eCTDConvert.DBBusiness;
 
 public class INFO_CodeList
 {

@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 /// <summary>
 /// Groups the promotional-material keywords of a context of use; all five start empty and invalid,
 /// and hasPromo is true as soon as any one of them has a non-empty code.

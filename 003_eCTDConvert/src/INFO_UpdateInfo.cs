@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 /// <summary>
 /// Holds one keyword update: its value, code, attribute name and sequence number.
 /// </summary>

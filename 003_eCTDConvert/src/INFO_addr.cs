@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 public class INFO_addr
 {
     public string value;

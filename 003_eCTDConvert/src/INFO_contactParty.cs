@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using eCTDConvert.MelneLor;
+using eCTDConvert.DBBusiness;
+namespace eCTDConvert.DBBusiness;
 
 public class INFO_contactParty
 {

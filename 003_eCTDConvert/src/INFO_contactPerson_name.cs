@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 public class INFO_contactPerson_name
 {
     public string type;

@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 /*
  * Records one context-of-use node from dossier XML: its section code, lifecycle state, keywords
  * and the attribute keywords shown in the tree views. Setter methods store single keywords (study,
@@ -105,14 +106,14 @@ public class INFO_contextOfUse
     public LifecycleOperation lifecycleOperation = LifecycleOperation.Active;
     public LifecycleStatus lifecycleStatus = LifecycleStatus.NA;
     /// <summary>
-    /// Current only when the status is Active or Appended and the operation is not Suspended; the
+    /// Current only when the status is Current or Appended and the operation is not Suspended; the
     /// default status NA makes a new object not current.
     /// </summary>
     public bool IsCurrent
     {
         get
         {
-            return (lifecycleStatus == LifecycleStatus.Active
+            return (lifecycleStatus == LifecycleStatus.Current
                 || lifecycleStatus == LifecycleStatus.Appended)
                 && lifecycleOperation != LifecycleOperation.Suspended;
         }

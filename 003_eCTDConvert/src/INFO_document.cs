@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
-using eCTDConvert.ZendaLin;
+using eCTDConvert.DBCommon;
 using System.IO;
 using eCTDConvert.MelreBex;
+namespace eCTDConvert.DBBusiness;
 public class INFO_document
 {
         //-------------------------------ICH-------------------------------

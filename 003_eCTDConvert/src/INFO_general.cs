@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 /*
  * Holds a code, code system and text value; key joins code and code system, and isValid requires a
  * non-empty code.

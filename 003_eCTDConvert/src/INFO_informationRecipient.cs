@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 /*
  * Holds a recipient's territory and governing authorities; first_governingAuthority returns the
  * first authority or a new empty one, never null, so callers can read it without checks.

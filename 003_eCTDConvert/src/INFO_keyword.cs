@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 /*
  * Holds one keyword read from dossier XML: a code and code system, a separate value code and value
  * code system, display names and display flags. Each pair becomes a "code-codeSystem" lookup key

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
-using eCTDConvert.MelneLor;
+using eCTDConvert.DBBusiness;
 using eCTDConvert.MelreBex;
+namespace eCTDConvert.DBBusiness;
 public class INFO_keywordDefinition
     {
       

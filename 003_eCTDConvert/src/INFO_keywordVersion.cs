@@ -1,4 +1,5 @@
-using eCTDConvert.MelneLor;
+using eCTDConvert.DBBusiness;
+namespace eCTDConvert.DBBusiness;
 
 public class INFO_keywordVersion
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
-using eCTDConvert.MelneLor;
+using eCTDConvert.DBBusiness;
+namespace eCTDConvert.DBBusiness;
 
 public class INFO_manufacturedProduct
 {

@@ -1,5 +1,6 @@
 using eCTDConvert.MelreBex;
-using eCTDConvert.MelneLor;
+using eCTDConvert.DBBusiness;
+namespace eCTDConvert.DBBusiness;
 public class INFO_reference
 {
         public string classCode;

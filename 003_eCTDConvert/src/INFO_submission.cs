@@ -1,3 +1,4 @@
+namespace eCTDConvert.DBBusiness;
 /*
  * Holds the submission-level data read from dossier XML: submission unit, submission and
  * application codes, regulatory context, applicants, contacts, documents and keyword definitions.

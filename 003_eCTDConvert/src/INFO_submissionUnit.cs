@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using eCTDConvert.MelneLor;
+using eCTDConvert.DBBusiness;
 using eCTDConvert.MelreBex;
+namespace eCTDConvert.DBBusiness;
 
 public class INFO_submissionUnit
 {

@@ -1,6 +1,7 @@
 using System;
-using eCTDConvert.ZendaLin;
+using eCTDConvert.DBCommon;
 using System.Text.RegularExpressions;
+namespace eCTDConvert.DBBusiness;
 
 public class INFO_telecom
 {

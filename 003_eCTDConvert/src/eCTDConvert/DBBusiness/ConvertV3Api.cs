@@ -1003,7 +1003,7 @@ namespace eCTDConvert.DBBusiness
                 string md5 = CheckSum.GetFileCheckSum(stf.path, false);
                 // The href is the STF file's location relative to the unit's index.xml, as
                 // computed by CommonApi.GetRelativePath.
-                string relativePath = CommonApi.GetRelativePath(stf.path, submissionUnit.path + @"\index.xml");
+                string relativePath = CommonApi.GetRelativePath(stf.path, Path.Combine(submissionUnit.path, "index.xml"));
 
                 leaf = GetXmlnsXElement(xmlns, "leaf");
                 leaf.Add(new XAttribute("ID", GetV3ID(Guid.NewGuid().ToString())));

@@ -1208,7 +1208,7 @@ namespace eCTDConvert.DBBusiness
             try
             {
                 string temp = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(stfPath), reference));
-                newReference = temp.Replace(backbone.GetFolderPath + "\\", "").Replace("\\", "/");
+                newReference = temp.Replace(backbone.GetFolderPath + System.IO.Path.DirectorySeparatorChar, "").Replace("\\", "/");
             }
             catch (Exception ex)
             {
@@ -1266,11 +1266,11 @@ namespace eCTDConvert.DBBusiness
                 string temp = GetLeafFullPath(backbone, xmlType, reference);
                 if (temp.Contains(backbone.GetFolderPath))
                 {
-                    link = temp.Replace(backbone.GetFolderPath + "\\", "");
+                    link = temp.Replace(backbone.GetFolderPath + System.IO.Path.DirectorySeparatorChar, "");
                 }
                 else if (temp.Contains(backbone.GetApplicationFolderPath))
                 {
-                    link = temp.Replace(backbone.GetApplicationFolderPath + "\\", "../");
+                    link = temp.Replace(backbone.GetApplicationFolderPath + System.IO.Path.DirectorySeparatorChar, "../");
                 }
                 else
                 {

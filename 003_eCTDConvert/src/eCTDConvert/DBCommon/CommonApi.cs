@@ -14,10 +14,10 @@ using System.Xml.Linq;
 
 namespace eCTDConvert.DBCommon
 {
-    class CommonApi
+    static class CommonApi
     {
 
-        public static bool ContainsString(string strA, string strB)
+        public static bool ContainsString(this string strA, string strB)
         {
             // Null or empty on either side gives false, so an empty search string never matches,
             // unlike string.Contains.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using eCTDConvert.ZendaLin;
+using eCTDConvert.DBCommon;
 
-namespace eCTDConvert.MelneLor
+namespace eCTDConvert.DBBusiness
 {
     public class DATA_metadata
     {

@@ -1,4 +1,4 @@
-namespace eCTDConvert.MelneLor
+namespace eCTDConvert.DBBusiness
 {
     class ECTDSettings
     {

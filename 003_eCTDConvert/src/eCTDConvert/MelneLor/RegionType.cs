@@ -1,4 +1,4 @@
-namespace eCTDConvert.MelneLor
+namespace eCTDConvert.DBBusiness
 {
     public class RegionType
     {
@@ -27,6 +27,7 @@ namespace eCTDConvert.MelneLor
         public const string WHO = "WHO";
         public const string Singapore = "SG";
         public const string Tunisia = "TN";
+        public const string N = Default, US = USA, JP = Japan, CH = Switzerland, CA = Canada, AU = Australia;
 
 
         public static bool IsJapan()

@@ -1,5 +1,5 @@
-using eCTDConvert.MelneLor;
-using eCTDConvert.ZendaLin;
+using eCTDConvert.DBBusiness;
+using eCTDConvert.DBCommon;
 using System;
 using System.Collections.Generic;
 using System.IO;

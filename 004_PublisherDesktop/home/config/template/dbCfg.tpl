@@ -1,0 +1,1 @@
+MERGE INTO APP_CONFIG KEY(NAME) VALUES('app_data_dir', '[APP_DATA_DIR]')

@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Xml.Linq;
+using eCTDConvert;
+using Xunit;
+
+namespace eCTDConvert.Tests
+{
+    /// <summary>
+    /// Each test writes a tiny US submission into its own temporary folder and converts it through
+    /// VersionConverter. Run under Mono with MONO_IOMAP=all, as tests/run.sh does.
+    /// </summary>
+    public class VersionConverterTests : IDisposable
+    {
+        private static readonly XNamespace Hl7 = "urn:hl7-org:v3";
+        private static readonly XNamespace Xlink = "http://www.w3c.org/1999/xlink";
+        private readonly string root = Path.Combine(Path.GetTempPath(), "ectdconv-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() => Directory.Delete(root, true);
+
+        private string Write(string path, string text)
+        {
+            string full = Path.Combine(root, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(full));
+            File.WriteAllText(full, text);
+            return full;
+        }
+
+        /// <summary>
+        /// One v3.2.2 sequence: an m2 leaf (replacing leaf a1 of 0000 in 0001) and the US regional
+        /// M1 XML with a cover letter.
+        /// </summary>
+        private void WriteV3Sequence(string seq, string m2Leaf)
+        {
+            Write($"app/{seq}/index.xml", $@"<ectd:ectd xmlns:ectd=""http://www.ich.org/ectd"" xmlns:xlink=""{Xlink}"">
+<m1-administrative-information-and-prescribing-information><leaf ID=""m1"" operation=""new"" xlink:href=""m1/us/us-regional.xml""><title>M1</title></leaf></m1-administrative-information-and-prescribing-information>
+<m2-common-technical-document-summaries><m2-3-quality-overall-summary>{m2Leaf}</m2-3-quality-overall-summary></m2-common-technical-document-summaries></ectd:ectd>");
+            Write($"app/{seq}/m1/us/us-regional.xml", $@"<fda-regional:fda-regional xmlns:fda-regional=""http://www.ich.org/fda"" xmlns:xlink=""{Xlink}"" dtd-version=""3.3"">
+<admin><applicant-info><company-name>Acme</company-name></applicant-info><application-set><application><application-information><application-number application-type=""nda"">123456</application-number></application-information>
+<submission-information><submission-id submission-type=""original-application"">{seq}</submission-id><sequence-number>{seq}</sequence-number></submission-information></application></application-set></admin>
+<m1-regional><m1-2-cover-letters><leaf ID=""c1"" operation=""new"" xlink:href=""cover.pdf""><title>Cover</title></leaf></m1-2-cover-letters></m1-regional></fda-regional:fda-regional>");
+        }
+
+        [Fact]
+        public void ConvertToV4WritesSubmissionUnitInEachSequence()
+        {
+            WriteV3Sequence("0000", @"<leaf ID=""a1"" operation=""new"" xlink:href=""m2/qos.pdf""><title>QOS</title></leaf>");
+            WriteV3Sequence("0001", @"<leaf ID=""a2"" operation=""replace"" modified-file=""../0000/index.xml#a1"" xlink:href=""m2/qos.pdf""><title>QOS 2</title></leaf>");
+
+            Assert.Equal(1, VersionConverter.ConvertToV4(Path.Combine(root, "app")));
+
+            Assert.True(File.Exists(Path.Combine(root, "app/0000/submissionunit.xml")));
+            XElement unit = XElement.Load(Path.Combine(root, "app/0001/submissionunit.xml"));
+            XElement[] cous = unit.Descendants(Hl7 + "contextOfUse").ToArray();
+            Assert.Equal(new[] { "ich_2.3", "us_1.2" }, cous.Select(c => (string)c.Element(Hl7 + "code").Attribute("code")).OrderBy(c => c));
+            XElement qos = cous.Single(c => (string)c.Element(Hl7 + "code").Attribute("code") == "ich_2.3");
+            Assert.Equal("0000.ich#a1", (string)qos.Element(Hl7 + "replacementOf").Descendants(Hl7 + "id").Single().Attribute("root"));
+            Assert.Equal(new[] { "m1/us/cover.pdf", "m2/qos.pdf" }, unit.Descendants(Hl7 + "reference").Select(r => (string)r.Attribute("value")).OrderBy(r => r));
+            Assert.Equal("0001", (string)unit.Descendants(Hl7 + "sequenceNumber").Single().Attribute("value"));
+        }
+
+        [Fact]
+        public void ConvertToV3WritesIndexMd5AndRegionalXml()
+        {
+            string doc(string id, string title, string href) =>
+                $@"<component><document><id root=""{id}""/><title value=""{title}""/><text><reference value=""{href}""/><integrityCheck>00</integrityCheck></text></document></component>";
+            string cou(string id, string code, string docId) =>
+                $@"<component><contextOfUse><id root=""{id}""/><code code=""{code}""/><statusCode code=""active""/><derivedFrom><documentReference><id root=""{docId}""/></documentReference></derivedFrom></contextOfUse></component>";
+            string unitPath = Write("app/0000/submissionunit.xml", $@"<PORP_IN000001UV xmlns=""{Hl7}"">
+<receiver><device><id><item root=""2.16.840.1.113883.3.989.5.1.2.2.1.18"" identifierName=""US regional 3.3""/></id></device></receiver>
+<controlActProcess><subject><submissionUnit><title value=""Test""/>{cou("0000.ich#a1", "ich_2.3", "d1")}{cou("0000.us#c1", "us_1.2", "d2")}
+<componentOf1><sequenceNumber value=""0000""/><submission><id><item root=""123456#0000""/></id><componentOf><application><id><item extension=""123456""/></id>
+{doc("d1", "QOS", "m2/qos.pdf")}{doc("d2", "Cover", "m1/us/cover.pdf")}</application></componentOf></submission></componentOf1>
+</submissionUnit></subject></controlActProcess></PORP_IN000001UV>");
+
+            Assert.Equal(1, VersionConverter.ConvertToV3(Path.Combine(root, "app")));
+
+            string indexPath = Path.Combine(root, "app/0000/index.xml");
+            XElement index = XElement.Load(indexPath);
+            Assert.Equal("m1/us/us-regional.xml", (string)index.Element("m1-administrative-information-and-prescribing-information").Element("leaf").Attribute(Xlink + "href"));
+            Assert.Equal("m2/qos.pdf", (string)index.Descendants("m2-3-quality-overall-summary").Single().Element("leaf").Attribute(Xlink + "href"));
+            using (MD5 md5 = MD5.Create())
+            {
+                string hash = string.Concat(md5.ComputeHash(File.ReadAllBytes(indexPath)).Select(b => b.ToString("x2")));
+                Assert.Equal(hash, File.ReadAllText(Path.Combine(root, "app/0000/index-md5.txt")));
+            }
+            XElement regional = XElement.Load(Path.Combine(root, "app/0000/m1/us/us-regional.xml"));
+            Assert.Equal("123456", (string)regional.Descendants("application-number").Single());
+            Assert.Equal("cover.pdf", (string)regional.Descendants("m1-2-cover-letters").Single().Element("leaf").Attribute(Xlink + "href"));
+            Assert.False(File.Exists(unitPath));
+        }
+
+        [Theory]
+        [InlineData("v4", "", 2)]
+        [InlineData("v4", "app/0000/readme.txt", 3)]
+        [InlineData("v4", "app/index.xml", 4)]
+        [InlineData("v3", "app/0000/index.xml", 3)]
+        public void ReturnCodeTellsWhyNothingWasConverted(string to, string file, int expected)
+        {
+            if (file != "")
+            {
+                Write(file, "<ectd/>");
+            }
+            string app = Path.Combine(root, "app");
+            Directory.CreateDirectory(root);
+
+            Assert.Equal(expected, to == "v4" ? VersionConverter.ConvertToV4(app) : VersionConverter.ConvertToV3(app));
+        }
+    }
+}
