@@ -26,6 +26,7 @@ namespace LidorSystems.IntegralUI.Lists
         public TreeView()
         {
             root.tree = this;
+            BackColor = SystemColors.Window;
             View.Dock = DockStyle.Fill;
             View.HideSelection = false;
             View.BeforeExpand += (sender, e) => e.Cancel = View.DoubleClicking && !Node(e.Node).expanded;
