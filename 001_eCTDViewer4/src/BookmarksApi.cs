@@ -15,7 +15,7 @@ using LidorSystems.IntegralUI.Lists;
 using LidorSystems.IntegralUI.Lists.Collections;
 using eCTDViewer4.DBForms;
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI;
+using eCTDViewer4.DBBusiness;
 using System.Drawing;
 
 namespace eCTDViewer4

@@ -162,7 +162,7 @@ namespace eCTDViewer4
         /// are left untouched. Most matches go through SetMsg; menu items, list views and table
         /// titles are handled inline.
         /// </summary>
-        public static void UpdateDisplay(Control control, ToolTip toolTip)
+        public static void UpdateDisplay(Control control, ToolTip toolTip = null)
         {
             try
             {

@@ -14,8 +14,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI.Lists;
-using CSkin;
 using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;
 
 namespace eCTDViewer4.DBBusiness

@@ -10,7 +10,7 @@
  */
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBForms;
-using eCTDViewer4.DBForms.Main;
+using static eCTDViewer4.DBForms.Main;
 using System;
 using System.Collections.Generic;
 using System.IO;

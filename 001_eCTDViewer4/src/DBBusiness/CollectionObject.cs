@@ -14,7 +14,6 @@ using System.Linq;
 using System.IO;
 using eCTDViewer4.MelreBex;
 using eCTDViewer4.DBCommon;
-using eCTDViewer4.DBTask;
 namespace eCTDViewer4.DBBusiness
 {
     /// <summary>

@@ -10,8 +10,6 @@
  * saves the settings and asks the main form to refilter.
  */
 #region using
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Menus;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +18,6 @@ using eCTDViewer4;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBForms;
-using eCTDViewer4.DBWorkspace.bus;
 #endregion
 namespace eCTDViewer4.DBBusiness
 {

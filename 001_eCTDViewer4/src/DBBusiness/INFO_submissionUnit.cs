@@ -7,8 +7,6 @@
 using System.Collections.Generic;
 using eCTDViewer4.DBCommon;
 using System.Windows.Forms;
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI;
 
 namespace eCTDViewer4.DBBusiness
 {

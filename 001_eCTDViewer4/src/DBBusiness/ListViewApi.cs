@@ -17,7 +17,7 @@ using System.Drawing;
 
 namespace eCTDViewer4.DBBusiness
 {
-    class ListViewApi
+    static class ListViewApi
     {
         /// <summary>
         /// 设置空行间距
@@ -80,7 +80,7 @@ namespace eCTDViewer4.DBBusiness
             catch { }
         }
 
-        public static void SetListViewSort(ListView listView)
+        public static void SetListViewSort(this ListView listView)
         {
             // Replaces any existing comparer, so a previous column and order are lost.
             listView.ListViewItemSorter = new ListViewColumnSorter();

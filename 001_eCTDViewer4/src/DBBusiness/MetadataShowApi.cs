@@ -10,7 +10,6 @@
  * section leaves the rest of the tree in place.
  */
 using eCTDViewer4.DBCommon;
-using eCTDViewer4.Main;
 using LidorSystems.IntegralUI.Lists;
 using System;
 using System.Collections.Generic;

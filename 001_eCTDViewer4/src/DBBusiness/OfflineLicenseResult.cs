@@ -3,9 +3,6 @@
  * a given address with email_addr.
  */
 using eCTDViewer4.DBCommon;
-using eCTDViewer4.Model;
-using eCTDViewer4.Resource;
-using eCTDViewer4.ViewModel;
 using Newtonsoft.Json.Linq;
 using System;
 

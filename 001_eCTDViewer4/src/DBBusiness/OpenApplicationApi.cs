@@ -11,7 +11,6 @@ using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBForms;
 using static eCTDViewer4.DBForms.Main;
 using eCTDViewer4.HomePage;
-using LidorSystems.IntegralUI.Lists;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -254,7 +253,7 @@ namespace eCTDViewer4.DBBusiness
                         {
                             if (indexDoc != null && CompatibilityViewApi.HasCompatibilityView)
                             { // just have index file 
-                                INFO_applictionInfo noFCInfo = CompatibilityViewApi.GetNoFCApplicationInfo(indexDoc, path, openSingleSequence);
+                                AppInfo noFCInfo = CompatibilityViewApi.GetNoFCApplicationInfo(indexDoc, path, openSingleSequence);
                                 if (noFCInfo != null)
                                 {
                                     // History is recorded before the licence check, so a refused

@@ -9,6 +9,7 @@
 using System.Collections.Generic;
 using LidorSystems.IntegralUI.Lists;
 using LidorSystems.IntegralUI.Lists.Collections;
+using eCTDViewer4.DBCommon;
 
 namespace eCTDViewer4.DBBusiness
 {

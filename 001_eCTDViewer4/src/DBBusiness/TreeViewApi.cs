@@ -23,9 +23,6 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Containers;
-using LidorSystems.IntegralUI.Lists.Collections;
 
 using System.Xml.Schema;
 using System.Xml.XPath;
@@ -42,7 +39,7 @@ namespace eCTDViewer4.DBBusiness
     /// Every member is static, so the template nodes, key dictionaries, counters and combo list
     /// below are shared by all tree views the program draws.
     /// </summary>
-    class TreeViewApi
+    static class TreeViewApi
     {
         /// <summary>
         /// Template section tree. GetCloneView, AddCloneView and GetNewSection always work on a
@@ -822,7 +819,7 @@ namespace eCTDViewer4.DBBusiness
         {
             // Picks the localized label of the current or cumulative view from
             // ECTDSettings.viewType.
-            return ECTDLanguages.GetShowInfo(ECTDSettings.viewType == TreeviewType.Current ? "ectd.current.view" : "ectd.cumulative.view");
+            return ECTDLanguages.GetShowInfo(ECTDSettings.viewType == ViewType.Current ? "ectd.current.view" : "ectd.cumulative.view");
         }
 
         /// <summary>
@@ -2654,7 +2651,7 @@ namespace eCTDViewer4.DBBusiness
         /// Returns the tag only when it is exactly INFO_NodeTag; a null node, no tag, or a tag of
         /// any other type, including a subclass, gives null.
         /// </summary>
-        public static INFO_NodeTag GetNodeTag(TreeNode node)
+        public static INFO_NodeTag GetNodeTag(this TreeNode node)
         {
             INFO_NodeTag nodeTag = null;
 
@@ -2672,7 +2669,7 @@ namespace eCTDViewer4.DBBusiness
         /// <summary>
         /// True as soon as one direct child is visible; grandchildren are not examined.
         /// </summary>
-        public static bool GetChildVisible(TreeNode node)
+        public static bool GetChildVisible(this TreeNode node)
         {
             bool isVisible = false;
             foreach (TreeNode subNode in node.Nodes)
@@ -2916,7 +2913,7 @@ namespace eCTDViewer4.DBBusiness
         /// Image index per node type; open-aware types return the higher index when isOpen is true,
         /// e.g. Folder 9 closed and 10 open. Types not listed, including Cou, return -1.
         /// </summary>
-        public static int GetNodeTypeImageIndex(NodeType nodetype, bool isOpen)
+        public static int GetNodeTypeImageIndex(NodeType nodetype, bool isOpen = false)
         {
             int imageIndex = -1;
 

@@ -11,7 +11,6 @@
  */
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBForms;
-using LidorSystems.IntegralUI.Collections;
 using LidorSystems.IntegralUI.Lists;
 using System;
 using System.Collections.Generic;

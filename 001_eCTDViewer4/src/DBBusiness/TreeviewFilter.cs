@@ -1,6 +1,5 @@
 #region using
 using System.Windows.Forms;
-using LidorSystems.IntegralUI.Lists;
 using eCTDViewer4;
 using eCTDViewer4.DBForms;
 using eCTDViewer4.DBCommon;

@@ -8,11 +8,9 @@
  * catch their own exceptions and log them or return a neutral value such as null, "", -1 or 0, so
  * callers learn of failure only through these values.
  */
-using CSkin;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBForms;
-using eCTDViewer4.DBForms.Main;
-using NPOI.SS.Formula.Functions;
+using static eCTDViewer4.DBForms.Main;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -36,7 +34,7 @@ namespace eCTDViewer4.DBCommon
     /// lives in ECTDSettings (configParam, recentOpen, paths) and in the static showXmlErrorLog
     /// switch.
     /// </summary>
-    class CommonApi
+    static class CommonApi
     {
         /// <summary>
         /// Fallback layouts for GetDateByStr, tried only after a culture-based DateTime.TryParse
@@ -1387,7 +1385,7 @@ namespace eCTDViewer4.DBCommon
         /// <param name="strA"></param>
         /// <param name="strB"></param>
         /// <returns></returns>
-        public static bool ContainsString(string strA, string strB)
+        public static bool ContainsString(this string strA, string strB)
         {
             bool contain = false;
             // Empty strB returns false here, although IndexOf("") on its own would report a match
@@ -1405,7 +1403,7 @@ namespace eCTDViewer4.DBCommon
         /// <param name="strA"></param>
         /// <param name="strB"></param>
         /// <returns></returns>
-        public static bool EqualIgnoreCase(string strA, string strB)
+        public static bool EqualIgnoreCase(this string strA, string strB)
         {
             bool contain = false;
             if (!string.IsNullOrEmpty(strA) && !string.IsNullOrEmpty(strB))
@@ -1657,7 +1655,7 @@ namespace eCTDViewer4.DBCommon
         /// </summary>
         /// <param name="path"></param>
         /// <returns></returns>
-        public static string GetExtensionToLower(string path)
+        public static string GetExtensionToLower(this string path)
         {
             if (!string.IsNullOrEmpty(path))
             {

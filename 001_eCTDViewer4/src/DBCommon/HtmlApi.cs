@@ -11,7 +11,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Lists;
 using eCTDViewer4.DBBusiness;
 using System.Data;

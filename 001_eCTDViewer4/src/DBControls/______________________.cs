@@ -798,6 +798,7 @@ namespace eCTDViewer4.DBControls
 
         #region ----Designer ----
         private System.Windows.Forms.ToolTip toolTip;
+        private AxFoxitPDFSDKProLib.AxFoxitPDFSDK axFoxitPDFSDK;
         private System.Windows.Forms.Panel panel_pdf;
         private System.Windows.Forms.ContextMenuStrip cms_docList;
         private System.ComponentModel.IContainer components = null;

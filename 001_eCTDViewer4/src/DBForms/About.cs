@@ -14,9 +14,9 @@ namespace eCTDViewer4.DBForms
 
         private void About_Load(object sender, EventArgs e)
         {
-            DBBusiness.ECTDLanguages.UpdateDisplay(this);
+            ECTDLanguages.UpdateDisplay(this);
 
-            lab_product.Text = DBBusiness.ECTDSettings.showViewerTitle;
+            lab_product.Text = ECTDSettings.showViewerTitle;
             lab_license.Text = DBBusiness.LicenseApi.ShowLicense();
             lab_Copyright.Text = "Copyright@2004 - 2025";
         }

@@ -40,7 +40,7 @@ namespace eCTDViewer4.DBForms
             // Takes the directory of the app path, and one more level up when a single sequence is
             // open. For example, C:\subs\app\0001 gives C:\subs\app, or C:\subs with a single
             // sequence open.
-            string appPath = System.IO.Path.GetDirectoryName(DBBusiness.ECTDSettings.currentAppPath);
+            string appPath = System.IO.Path.GetDirectoryName(ECTDSettings.currentAppPath);
             if (DBBusiness.OpenApplicationApi.openSingleSequence)
             {
                 appPath = System.IO.Path.GetDirectoryName(appPath);
@@ -67,7 +67,7 @@ namespace eCTDViewer4.DBForms
         private void ChoicePath()
         {
             DBCommon.FolderSelectDialog dlg = new DBCommon.FolderSelectDialog();
-            dlg.Title = DBBusiness.ECTDLanguages.GetShowInfo("msg.mainunit.select.folder.contains.all.regu.app");
+            dlg.Title = ECTDLanguages.GetShowInfo("msg.mainunit.select.folder.contains.all.regu.app");
             // The picker starts at the current path only if that folder still exists; on cancel
             // the path is left unchanged.
             if (System.IO.Directory.Exists(text_path.Text))
@@ -135,13 +135,13 @@ namespace eCTDViewer4.DBForms
         {
             if (string.IsNullOrEmpty(showID))
             {
-                lab_msg.Text = DBBusiness.ECTDLanguages.GetShowInfo("msg.doc.ref.select");
+                lab_msg.Text = ECTDLanguages.GetShowInfo("msg.doc.ref.select");
                 lab_msg.ForeColor = System.Drawing.Color.Red;
                 btn_choice.Select();
             }
             else
             {
-                lab_msg.Text = string.Format(DBBusiness.ECTDLanguages.GetShowInfo(MSG_FLAG), "<" + showID + ">");
+                lab_msg.Text = string.Format(ECTDLanguages.GetShowInfo(MSG_FLAG), "<" + showID + ">");
                 lab_msg.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -237,7 +237,7 @@ namespace eCTDViewer4.DBForms
 
         private void CheckDocumentReuse_Load(object sender, EventArgs e)
         {
-            DBBusiness.ECTDLanguages.UpdateDisplay(this);
+            ECTDLanguages.UpdateDisplay(this);
         }
     }
 }

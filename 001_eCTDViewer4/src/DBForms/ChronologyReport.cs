@@ -8,6 +8,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using eCTDViewer4.DBCommon;
 
 namespace eCTDViewer4.DBForms
 {

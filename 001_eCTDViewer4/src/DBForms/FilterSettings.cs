@@ -14,7 +14,6 @@ using System.Linq;
 using eCTDViewer4.DBControls;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI.Lists;
 using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;
 using TreeNodeCollection = LidorSystems.IntegralUI.Lists.Collections.TreeNodeCollection;
 

@@ -8,9 +8,6 @@
  */
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Lists.Style;
-using NPOI.Util;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -83,7 +80,7 @@ namespace eCTDViewer4.DBForms
                             node = TreeViewApi.GetNewNode();
                             node.Key = tag.code;
                             node.Tag = tag;
-                            node.Content = TreeViewApi.GetSectionText(tag, false);
+                            node.Content = TreeViewApi.GetSectionText(tag, false, tv_CrossLink.Name);
                             tag.nodeType = NodeType.CrossLinkSection;
                         }
 
@@ -112,7 +109,7 @@ namespace eCTDViewer4.DBForms
                         TreeViewApi.AddTreeviewDic(node, dic_node);
                         rootNode.Nodes.Add(node);
                     }
-                    TreeViewApi.HideNode(rootNode.Nodes);
+                    TreeViewApi.HideNode(rootNode.Nodes, false);
                     rootNode.ExpandAll();
                     tv_CrossLink.ResumeUpdate();
                     tv_CrossLink.Sort();
@@ -169,7 +166,7 @@ namespace eCTDViewer4.DBForms
             if (e.Object is TreeNode)
             {
                 TreeNode treeNode = (TreeNode)e.Object;
-                TreeViewApi.NodeChange(treeNode);
+                TreeViewApi.NodeChange(treeNode, true);
             }
         }
 

@@ -38,7 +38,7 @@ namespace eCTDViewer4.DBForms
         {
             eCTDViewer4.DBCommon.ShowLoadingApi.SetDefaultMsg();
             // The title is looked up by the form's Tag.
-            this.Text = eCTDViewer4.DBBusiness.ECTDLanguages.GetShowInfo(this.Tag.ToString());
+            this.Text = eCTDViewer4.ECTDLanguages.GetShowInfo(this.Tag.ToString());
             UpdateProValueAsync();
         }
 

@@ -17,7 +17,6 @@ using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBControls;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Containers;
 using System.IO.Compression;
 using TreeView = LidorSystems.IntegralUI.Lists.TreeView;
 using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;

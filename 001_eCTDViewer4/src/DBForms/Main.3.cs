@@ -11,7 +11,6 @@ using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBControls;
 using eCTDViewer4.Properties;
-using LidorSystems.IntegralUI.Lists;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -18,12 +18,8 @@ using System.Diagnostics;
 
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
-using eCTDViewer4.StaticApiInOther;
 using eCTDViewer4.DBControls;
 
-using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Ribbon;
-using LidorSystems.IntegralUI.Containers;
 using System.Collections.Generic;
 
 namespace eCTDViewer4.DBForms
@@ -837,7 +833,7 @@ namespace eCTDViewer4.DBForms
                             {
                                 // The PDF history list is built only when documents open in the
                                 // active tab and the view reports history items.
-                                if (ECTDSettings.configParam.openDocInWhichTab == OpenDocWhichTab.ActiveTab && pdfView.GetShowHistoryBtnItems())
+                                if (ECTDSettings.configParam.openDocInWhichTab == OpenDocInWhichTab.sameTab && pdfView.GetShowHistoryBtnItems())
                                 {
                                     tsm_tool_history.DropDownItems.Clear();
                                     PDFBtnList pdfHistory = pdfView.GetBtnList();

@@ -8,17 +8,7 @@
  * every item, then a per-node-type helper collects the items to show and sets their Enabled state.
  * Only the collected items become visible.
  */
-using CSkin;
-using INIFileParser;
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Lists.Tree;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Taskbar;
 using Newtonsoft.Json;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-using OpenFileFolderLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -27,8 +17,6 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
-using eCTDViewer4.DBForms.ReleaseFile;
-using TestMIC.EU.SubmitLibrary;
 using eCTDViewer4.Properties;
 using TreeView = LidorSystems.IntegralUI.Lists.TreeView;
 namespace eCTDViewer4.DBForms
@@ -519,7 +507,7 @@ namespace eCTDViewer4.DBForms
                         showItem[i].Visible = true;
                     }
 
-                    this.SetReviewStatusBtn();
+                    Main.SetReviewStatusBtn();
 
                     // No collected items means no menu at all, rather than an empty strip.
                     if (showItem.Count == 0)

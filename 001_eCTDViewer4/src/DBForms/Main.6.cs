@@ -18,19 +18,11 @@ using System.Diagnostics;
 using System.Data.OleDb;
 using System.Windows.Forms;
 
-using CSkin;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBControls;
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI.Lists.Collections;
 using LidorSystems.IntegralUI.Lists;
 using LidorSystems.IntegralUI;
-using LidorSystems;
-using NPOI.HSSF.UserModel;
-using NPOI.XSSF.UserModel;
-using NPOI.HSSF.Util;
-using NPOI.SS.UserModel;
-using eCTDViewer4.DBBusiness.ECTD_Model;
 using TreeView = LidorSystems.IntegralUI.Lists.TreeView;
 using TreeNode = LidorSystems.IntegralUI.Lists.TreeNode;
 using TreeNodeCollection = LidorSystems.IntegralUI.Lists.Collections.TreeNodeCollection;
@@ -128,7 +120,7 @@ namespace eCTDViewer4.DBForms
         /// showTss controls whether tss_collapse follows the two items. Callers pass false when
         /// nothing comes after them in the menu.
         /// </summary>
-        private void AddRight_ExpandAndCollapse(List<ToolStripItem> showItem, bool showTss)
+        private void AddRight_ExpandAndCollapse(List<ToolStripItem> showItem, bool showTss = false)
         {
             showItem.Add(tsm_expandAll);
             showItem.Add(tsm_collapseAll);

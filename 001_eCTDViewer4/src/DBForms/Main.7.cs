@@ -9,7 +9,6 @@
  */
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1005,7 +1004,7 @@ namespace eCTDViewer4.DBForms
             k.ShowDialog();
             if (DBLog.LogList.Count == 0)
             {
-                tsBtn_remind.Image = Properties.Resources.remind;
+                tsBtn_remind.Image = global::eCTDViewer4.Properties.Resources.remind;
             }
         }
         /// <summary>
@@ -1019,7 +1018,7 @@ namespace eCTDViewer4.DBForms
                 // set on every call; errors are swallowed.
                 if (!isShowReamin)
                 {
-                    mainForm.tsBtn_remind.Image = Properties.Resources.remind_red;
+                    mainForm.tsBtn_remind.Image = global::eCTDViewer4.Properties.Resources.remind_red;
                     isShowReamin = true;
                 }
                 mainForm.tsl_remind.Text = ECTDLanguages.GetShowInfo("msg.log.remind");

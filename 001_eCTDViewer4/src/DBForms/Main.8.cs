@@ -14,15 +14,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using eCTDViewer4.CustomCtrls;
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBBusiness;
-using eCTDViewer4.RiTools;
-using eCTDViewer4.RiTools.SDKs;
-using eCTDViewer4.UserRight;
 using eCTDViewer4.Properties;
 using eCTDViewer4.DBControls;
-using eCTDViewer4.DBForms.NeeS;
 
 namespace eCTDViewer4.DBForms
 {

@@ -2,20 +2,6 @@
  * Sets up the main form's context menus, status strip, timer and ribbon tabs, and hooks each
  * item's click or opening event to a Main handler.
  */
-using CSkin;
-using eCTDViewer4.ClassLib.O2S;
-using eCTDViewer4.Languages;
-using eCTDViewer4.Utilities.UI.FileExplorer;
-using INIFileParser;
-using Lidor.Utilities;
-using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Menus.Popup;
-using LidorSystems.IntegralUI.Panels;
-using LidorSystems.IntegralUI.Tabs;
-using LidorSystems.IntegralUI.TabWindow;
-using LidorSystems.IntegralUI.TabWindow.Forms;
-using LidorSystems.IntegralUI.Tabs.Helper;
 using eCTDViewer4.Properties;
 using System;
 using System.Collections;
@@ -36,7 +22,7 @@ namespace eCTDViewer4.DBForms
         private void InitializeComponentPart2()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
-            this.tsm_createShortcut.Image = Properties.Resources.Shortcuts;
+            this.tsm_createShortcut.Image = global::eCTDViewer4.Properties.Resources.Shortcuts;
             this.tsm_createShortcut.Name = "tsm_createShortcut";
             this.tsm_createShortcut.Size = new System.Drawing.Size(242, 26);
             this.tsm_createShortcut.Tag = "mniShortCut1";

@@ -4,26 +4,10 @@
  */
 using System;
 using System.Windows.Forms;
-using System.Windows.Forms.Ribbon;
 using System.Drawing;
 using System.Drawing.Imaging;
-using LidorSystems.IntegralUI.TextBoxes;
-using LidorSystems.IntegralUI.Lists.TreeView;
-using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Windows.Forms;
-using eCTDViewer4.Class.document;
-using eCTDViewer4.Class.sequence;
-using eCTDViewer4.Class;
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Misc;
 using AxFoxitPDFSDKProLib;
-using eCTDViewer4.Class.xml.parser;
-using eCTDViewer4.Class.folder;
-using eCTDViewer4.DBForms.DifferenceReport;
-using LidorSystems.IntegralUI.Lists.CheckedListBox;
-using eCTDViewer4.Class.baseClass;
 using System.ComponentModel;
-using LidorSystems.IntegralUI.Controls;
 
 namespace eCTDViewer4.DBForms
 {
@@ -338,7 +322,7 @@ namespace eCTDViewer4.DBForms
             // 
 
             this.btn_ReChoose.BackColor = System.Drawing.Color.Transparent;
-            this.btn_ReChoose.BackgroundImage = Properties.Resources.ReChoose;
+            this.btn_ReChoose.BackgroundImage = global::eCTDViewer4.Properties.Resources.ReChoose;
             this.btn_ReChoose.BackgroundImageLayout = ImageLayout.Zoom;
             this.btn_ReChoose.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn_ReChoose.FlatAppearance.BorderColor = System.Drawing.Color.White;
@@ -418,7 +402,7 @@ namespace eCTDViewer4.DBForms
             this.btn_Filter.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn_Filter.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.btn_Filter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btn_Filter.Image = Properties.Resources.filter_show;
+            this.btn_Filter.Image = global::eCTDViewer4.Properties.Resources.filter_show;
             this.btn_Filter.Location = new System.Drawing.Point(279, 0);
             this.btn_Filter.Margin = new System.Windows.Forms.Padding(0);
             this.btn_Filter.Name = "btn_Filter";

@@ -10,19 +10,11 @@
  * than closing it.
  */
 using AxFoxitPDFSDKProLib;
-using CSkin;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.DBControls;
-using eCTDViewer4.DBForms.ChildForm;
-using eCTDViewer4.DBModels;
 using eCTDViewer4.HomePage;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.IconMenu;
-using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Menus;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -37,9 +29,6 @@ using System.Web;
 using System.Windows.Forms;
 using static eCTDViewer4.DBCommon.CommonApi;
 using static eCTDViewer4.DBCommon.DBLog;
-using static eCTDViewer4.DBCommon.ECTDConstant;
-using static eCTDViewer4.DBCommon.MyStatusEvent;
-using static eCTDViewer4.DBControls.MetadataGrid;
 
 
 namespace eCTDViewer4.DBForms
@@ -80,6 +69,19 @@ namespace eCTDViewer4.DBForms
         /// </summary>
         const int minLeftWidth_Riviewer = 490;
         const int tabPageMaxWidth = 240;
+        /// <summary>
+        /// Narrowest width of the left panel and the splitter's minimum; it starts at the panel's
+        /// designed width and ShowInitForm raises it to minLeftWidth_Riviewer in Riviewer mode.
+        /// </summary>
+        static int minLeftWidth = 450;
+        /// <summary>
+        /// Height of pl_list when the search-result list is shown in full (RightViewShow).
+        /// </summary>
+        const int oneList_Height = 250;
+        /// <summary>
+        /// Set once SetReminBtn has switched the reminder icon to red; LogList clears it again.
+        /// </summary>
+        public static bool isShowReamin = false;
 
         /// <summary>
         /// ChangeLanguage retranslates the bookmark list only while this is true; when it is false

@@ -1,4 +1,3 @@
-using CSkin;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.Properties;

@@ -7,7 +7,6 @@
  * drive the main tree. Export rebuilds the rows as a DataTable from the visible sub-items rather
  * than from the source data.
  */
-using CSkin;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 using eCTDViewer4.Properties;

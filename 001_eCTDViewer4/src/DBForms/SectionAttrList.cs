@@ -10,7 +10,6 @@
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Lists;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

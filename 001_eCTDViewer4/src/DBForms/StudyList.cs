@@ -16,7 +16,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using eCTDViewer4.Properties;
 
-using LidorSystems.IntegralUI.Lists.TreeView;
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
 

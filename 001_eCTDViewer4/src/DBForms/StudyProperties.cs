@@ -42,7 +42,7 @@ namespace eCTDViewer4.DBForms
             // Prepares the sort state that ColumnClick later uses.
             ListViewApi.SetListViewSort(this.lv_showPro);
 
-            DBBusiness.ECTDLanguages.UpdateDisplay(this, null);
+            ECTDLanguages.UpdateDisplay(this, null);
             // Because KeyPreview is set in InitializeComponent, this handler gets Escape even when
             // a child control has focus.
             this.KeyUp += new KeyEventHandler(CommonApi.FormEscKeyUp);

@@ -9,7 +9,6 @@
  */
 using eCTDViewer4.DBBusiness;
 using eCTDViewer4.DBCommon;
-using LidorSystems.IntegralUI.Lists;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using eCTDViewer4.Properties;
-using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Style;
 using LidorSystems.IntegralUI.Lists.Style;
 using LidorSystems.IntegralUI.Controls;
@@ -82,7 +81,7 @@ namespace eCTDViewer4.DBForms
 			this.rBtn_Activate.Tag = "Activate1";
 			this.rBtn_Activate.Text = "Activate";
 			this.rBtn_Activate.Value = "ribbon.tip.activate";
-			this.rBtn_Activate.Click += new System.EventHandler(this.activateROSETTAPhoenixToolStripMenuItem_Click);
+			this.rBtn_Activate.Click += new System.EventHandler(this.activatePRIRAVELPhoenixToolStripMenuItem_Click);
 			// 
 			// rBtn_Updates
 			// 
@@ -108,7 +107,7 @@ namespace eCTDViewer4.DBForms
 			this.rBtn_About.Tag = "AboutA1";
 			this.rBtn_About.Text = "About";
 			this.rBtn_About.Value = "ribbon.tip.about";
-			this.rBtn_About.Click += new System.EventHandler(this.aboutROSETTAPhoenixToolStripMenuItem_Click);
+			this.rBtn_About.Click += new System.EventHandler(this.aboutPRIRAVELPhoenixToolStripMenuItem_Click);
 			// 
 			// ContentPanel
 			// 

@@ -1,5 +1,5 @@
 /*
- * Mirrors the shared ordering settings in DBBusiness.ECTDSettings.configParam onto grouped radio
+ * Mirrors the shared ordering settings in ECTDSettings.configParam onto grouped radio
  * buttons and writes the user's choices back. InitConfig copies each stored enum or flag into its
  * radio pair or trio. SaveConfig reads the radios and assigns only the values that differ, raising
  * refreshOrderOfLeaf on any change. DisableSubitems runs from InitConfig and from the
@@ -36,11 +36,11 @@ namespace eCTDViewer4.DBSettingsForm
         /// </summary>
         public void InitConfig()
         {
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocument == DBBusiness.OrderOfDocument.Default)
+            if (ECTDSettings.configParam.OrderOfDocument == DBBusiness.OrderOfDocument.Default)
             {
                 rb_OrderDefault.Checked = true;
             }
-            else if (DBBusiness.ECTDSettings.configParam.OrderOfDocument == DBBusiness.OrderOfDocument.FileName)
+            else if (ECTDSettings.configParam.OrderOfDocument == DBBusiness.OrderOfDocument.FileName)
             {
                 rb_OrderbyFileName.Checked = true;
             }
@@ -50,7 +50,7 @@ namespace eCTDViewer4.DBSettingsForm
                 // title radio is the fallback.
                 rb_OrderbyLeafTitle.Checked = true;
             }
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDefault == DBBusiness.OrderByType.Ascending)
+            if (ECTDSettings.configParam.OrderOfDefault == DBBusiness.OrderByType.Ascending)
             {
                 rb_Ascending_Default.Checked = true;
             }
@@ -58,7 +58,7 @@ namespace eCTDViewer4.DBSettingsForm
             {
                 rb_Descending_Default.Checked = true;
             }
-            if (DBBusiness.ECTDSettings.configParam.OrderOfFileName == DBBusiness.OrderByType.Ascending)
+            if (ECTDSettings.configParam.OrderOfFileName == DBBusiness.OrderByType.Ascending)
             {
                 rb_Ascending_FileName.Checked = true;
             }
@@ -66,7 +66,7 @@ namespace eCTDViewer4.DBSettingsForm
             {
                 rb_Descending_FileName.Checked = true;
             }
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocumentTitle == DBBusiness.OrderByType.Ascending)
+            if (ECTDSettings.configParam.OrderOfDocumentTitle == DBBusiness.OrderByType.Ascending)
             {
                 rb_Ascending_DocTitle.Checked = true;
             }
@@ -75,7 +75,7 @@ namespace eCTDViewer4.DBSettingsForm
                 rb_Descending_DocTitle.Checked = true;
             }
 
-            if (DBBusiness.ECTDSettings.configParam.OrderOfStudy == DBBusiness.OrderOfStudy.Default)
+            if (ECTDSettings.configParam.OrderOfStudy == DBBusiness.OrderOfStudy.Default)
             {
                 rb_OrderStudyByDefault.Checked = true;
             }
@@ -83,7 +83,7 @@ namespace eCTDViewer4.DBSettingsForm
             {
                 rb_OrderStudyByTitle.Checked = true;
             }
-            if (DBBusiness.ECTDSettings.configParam.OrderOfStudyTitle == DBBusiness.OrderByType.Ascending)
+            if (ECTDSettings.configParam.OrderOfStudyTitle == DBBusiness.OrderByType.Ascending)
             {
                 rb_Ascending_StudyTitle.Checked = true;
             }
@@ -92,7 +92,7 @@ namespace eCTDViewer4.DBSettingsForm
                 rb_Descending_StudyTitle.Checked = true;
             }
 
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocType == DBBusiness.OrderOfDocType.Default)
+            if (ECTDSettings.configParam.OrderOfDocType == DBBusiness.OrderOfDocType.Default)
             {
                 rb_OrderDocTypeDefault.Checked = true;
             }
@@ -100,7 +100,7 @@ namespace eCTDViewer4.DBSettingsForm
             {
                 rb_OrderDocTypeName.Checked = true;
             }
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocTypeName == DBBusiness.OrderByType.Ascending)
+            if (ECTDSettings.configParam.OrderOfDocTypeName == DBBusiness.OrderByType.Ascending)
             {
                 rb_Ascending_DocTypeName.Checked = true;
             }
@@ -109,7 +109,7 @@ namespace eCTDViewer4.DBSettingsForm
                 rb_Descending_DocTypeName.Checked = true;
             }
 
-            if (DBBusiness.ECTDSettings.configParam.OrderOfKeyword == DBBusiness.OrderByType.Ascending)
+            if (ECTDSettings.configParam.OrderOfKeyword == DBBusiness.OrderByType.Ascending)
             {
                 rb_Ascending_Keywords.Checked = true;
             }
@@ -118,7 +118,7 @@ namespace eCTDViewer4.DBSettingsForm
                 rb_Descending_Keywords.Checked = true;
             }
 
-            if (DBBusiness.ECTDSettings.configParam.SubsectionsFirst)
+            if (ECTDSettings.configParam.SubsectionsFirst)
             {
                 rb_subsectionsFirst.Checked = true;
             }
@@ -156,68 +156,68 @@ namespace eCTDViewer4.DBSettingsForm
 
             var subsectionsFirst = rb_subsectionsFirst.Checked;
 
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocument != orderOfDocument)
+            if (ECTDSettings.configParam.OrderOfDocument != orderOfDocument)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfDocument = orderOfDocument;
+                ECTDSettings.configParam.OrderOfDocument = orderOfDocument;
                 refreshOrderOfLeaf = true;
             }
             // A direction is stored only for the mode now selected. For example, with FileName
             // chosen and the Default pair switched to Descending, OrderOfDefault keeps its old
             // value and that choice is dropped. The test uses the new orderOfDocument, so
             // switching mode and direction in one save stores both.
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDefault != orderOfDefaultType && orderOfDocument == DBBusiness.OrderOfDocument.Default)
+            if (ECTDSettings.configParam.OrderOfDefault != orderOfDefaultType && orderOfDocument == DBBusiness.OrderOfDocument.Default)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfDefault = orderOfDefaultType;
+                ECTDSettings.configParam.OrderOfDefault = orderOfDefaultType;
                 refreshOrderOfLeaf = true;
             }
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocumentTitle != orderOfDocTitleType && orderOfDocument == DBBusiness.OrderOfDocument.Title)
+            if (ECTDSettings.configParam.OrderOfDocumentTitle != orderOfDocTitleType && orderOfDocument == DBBusiness.OrderOfDocument.Title)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfDocumentTitle = orderOfDocTitleType;
+                ECTDSettings.configParam.OrderOfDocumentTitle = orderOfDocTitleType;
                 refreshOrderOfLeaf = true;
             }
-            if (DBBusiness.ECTDSettings.configParam.OrderOfFileName != orderOfFileNameType && orderOfDocument == DBBusiness.OrderOfDocument.FileName)
+            if (ECTDSettings.configParam.OrderOfFileName != orderOfFileNameType && orderOfDocument == DBBusiness.OrderOfDocument.FileName)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfFileName = orderOfFileNameType;
+                ECTDSettings.configParam.OrderOfFileName = orderOfFileNameType;
                 refreshOrderOfLeaf = true;
             }
 
-            if (DBBusiness.ECTDSettings.configParam.OrderOfStudy != orderOfStudy)
+            if (ECTDSettings.configParam.OrderOfStudy != orderOfStudy)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfStudy = orderOfStudy;
+                ECTDSettings.configParam.OrderOfStudy = orderOfStudy;
                 refreshOrderOfLeaf = true;
             }
             // The study title direction follows the same rule and is written only while Title is
             // the selected study mode.
-            if (DBBusiness.ECTDSettings.configParam.OrderOfStudyTitle != orderOfStudyTitleType && orderOfStudy == DBBusiness.OrderOfStudy.Title)
+            if (ECTDSettings.configParam.OrderOfStudyTitle != orderOfStudyTitleType && orderOfStudy == DBBusiness.OrderOfStudy.Title)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfStudyTitle = orderOfStudyTitleType;
+                ECTDSettings.configParam.OrderOfStudyTitle = orderOfStudyTitleType;
                 refreshOrderOfLeaf = true;
             }
 
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocType != orderDocumentType)
+            if (ECTDSettings.configParam.OrderOfDocType != orderDocumentType)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfDocType = orderDocumentType;
+                ECTDSettings.configParam.OrderOfDocType = orderDocumentType;
                 refreshOrderOfLeaf = true;
             }
             // The doc-type name direction is likewise stored only while Name is the selected
             // doc-type mode.
-            if (DBBusiness.ECTDSettings.configParam.OrderOfDocTypeName != orderDocumentNameType && orderDocumentType == DBBusiness.OrderOfDocType.Name)
+            if (ECTDSettings.configParam.OrderOfDocTypeName != orderDocumentNameType && orderDocumentType == DBBusiness.OrderOfDocType.Name)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfDocTypeName = orderDocumentNameType;
+                ECTDSettings.configParam.OrderOfDocTypeName = orderDocumentNameType;
                 refreshOrderOfLeaf = true;
             }
 
             // Keyword direction and subsection placement have no mode gate, so they are always
             // compared and stored.
-            if (DBBusiness.ECTDSettings.configParam.OrderOfKeyword != orderKeywordType)
+            if (ECTDSettings.configParam.OrderOfKeyword != orderKeywordType)
             {
-                DBBusiness.ECTDSettings.configParam.OrderOfKeyword = orderKeywordType;
+                ECTDSettings.configParam.OrderOfKeyword = orderKeywordType;
                 refreshOrderOfLeaf = true;
             }
 
-            if (DBBusiness.ECTDSettings.configParam.SubsectionsFirst != subsectionsFirst)
+            if (ECTDSettings.configParam.SubsectionsFirst != subsectionsFirst)
             {
-                DBBusiness.ECTDSettings.configParam.SubsectionsFirst = subsectionsFirst;
+                ECTDSettings.configParam.SubsectionsFirst = subsectionsFirst;
                 refreshOrderOfLeaf = true;
             }
         }
@@ -248,12 +248,12 @@ namespace eCTDViewer4.DBSettingsForm
         }
 
         /// <summary>
-        /// Passes this control to DBBusiness.ECTDLanguages.UpdateDisplay with a null second
+        /// Passes this control to ECTDLanguages.UpdateDisplay with a null second
         /// argument; no text is set here.
         /// </summary>
         public void ChangeFormLanguage()
         {
-            DBBusiness.ECTDLanguages.UpdateDisplay(this, null);
+            ECTDLanguages.UpdateDisplay(this, null);
         }
     }
 }

@@ -7,11 +7,9 @@
  * because checking the radio buttons there is what sets _openDocInWhichTab.
  */
 using eCTDViewer4.DBBusiness;
-using LidorSystems.IntegralUI.IntegralStyles;
 using System;
 using System.Windows.Forms;
 using eCTDViewer4.DBControls;
-using LidorSystems.IntegralUI;
 
 namespace eCTDViewer4.DBSettingsForm
 {
