@@ -79,10 +79,9 @@ namespace eCTDViewer4.DBForms
             lab_msg.Size = new Size(360, 50);
             lab_msg.Text = "This item is not current, so the current view does not show it. It is shown in the cumulative view.";
             // btn_change
-            btn_change.AutoSize = true;
-            btn_change.Location = new Point(180, 84);
-            btn_change.MinimumSize = new Size(160, 26);
+            btn_change.Location = new Point(141, 84);
             btn_change.Name = "btn_change";
+            btn_change.Size = new Size(200, 26);
             btn_change.TabIndex = 0;
             btn_change.Tag = "msg.mainunit.mi.to.cumulative.view";
             btn_change.Text = "Switch to Cumulative View";

@@ -64,8 +64,10 @@ namespace eCTDViewer4.DBForms
             lab_msg.Text = text;
             lab_msg.TextAlign = centerFlag ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
 
+            bool showNo = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel;
+            bool showCancel = buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.YesNoCancel;
             ECTDLanguages.UpdateDisplay(this, null);
-            if (buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel)
+            if (showNo)
             {
                 btn_OK.Text = ECTDLanguages.GetShowInfo("str.Yes");
             }
@@ -80,10 +82,20 @@ namespace eCTDViewer4.DBForms
                     btn_No.Text = dic_btnText[MBButton.No];
                 }
             }
-            btn_No.Visible = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel;
-            btn_Cancel.Visible = buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.YesNoCancel;
+            // Visible reads false until the box is shown, so the list says which buttons count.
+            List<Button> shown = new List<Button> { btn_OK };
+            btn_No.Visible = showNo;
+            btn_Cancel.Visible = showCancel;
+            if (showNo)
+            {
+                shown.Add(btn_No);
+            }
+            if (showCancel)
+            {
+                shown.Add(btn_Cancel);
+            }
 
-            LayoutBox();
+            LayoutBox(shown);
             ShowDialog();
         }
 
@@ -103,9 +115,9 @@ namespace eCTDViewer4.DBForms
 
         /// <summary>
         /// Sizes the text to at most MaxTextWidth, makes the box fit it, and lines the visible
-        /// buttons up from the right along the bottom edge.
+        /// buttons up from the right along the bottom edge, in the order given.
         /// </summary>
-        private void LayoutBox()
+        private void LayoutBox(List<Button> shown)
         {
             Size textSize = TextRenderer.MeasureText(lab_msg.Text, lab_msg.Font, new Size(MaxTextWidth, 0), TextFormatFlags.WordBreak);
             int textWidth = Math.Max(textSize.Width + 10, 240);
@@ -115,13 +127,10 @@ namespace eCTDViewer4.DBForms
             this.ClientSize = new Size(lab_msg.Right + 20, buttonTop + btn_OK.Height + 12);
 
             int right = this.ClientSize.Width - 12;
-            foreach (Button button in new[] { btn_Cancel, btn_No, btn_OK })
+            for (int i = shown.Count - 1; i >= 0; i--)
             {
-                if (button.Visible)
-                {
-                    button.Location = new Point(right - button.Width, buttonTop);
-                    right = button.Left - 8;
-                }
+                shown[i].Location = new Point(right - shown[i].Width, buttonTop);
+                right = shown[i].Left - 8;
             }
         }
 
