@@ -101,6 +101,11 @@ namespace AxFoxitPDFSDKProLib
     public class AxFoxitPDFSDK : Control, ISupportInitialize
     {
         private const int Gap = 8;
+        /// <summary>
+        /// Ends the data of a link that names a file; the viewer drops the last two characters of
+        /// such data (CommonApi.GetPathByLinkdata).
+        /// </summary>
+        private const string FileDataEnd = "\0\0";
 
         /// <summary>
         /// A link annotation: its action type and data, its destination, and its area in points
@@ -306,7 +311,7 @@ namespace AxFoxitPDFSDKProLib
                     if (action != null && action.GetAsName(PdfName.S) != null)
                     {
                         link.Type = PdfName.DecodeName(action.GetAsName(PdfName.S).ToString());
-                        link.Data = link.Type == "URI" ? action.GetAsString(PdfName.Uri)?.ToUnicodeString() : FileName(action.Get(PdfName.F));
+                        link.Data = link.Type == "URI" ? action.GetAsString(PdfName.Uri)?.ToUnicodeString() : FileName(action.Get(PdfName.F)) + FileDataEnd;
                         target = action.Get(PdfName.D);
                     }
                     link.Dest = FindDest(target, link.Type == "GoToR");
@@ -561,7 +566,7 @@ namespace AxFoxitPDFSDKProLib
             }
             else if (link.Type == "GoToR")
             {
-                OnDoGoToRAction?.Invoke(this, new _DFoxitPDFSDKEvents_OnDoGoToRActionEvent { sFilePath = link.Data, dest = link.Dest });
+                OnDoGoToRAction?.Invoke(this, new _DFoxitPDFSDKEvents_OnDoGoToRActionEvent { sFilePath = link.Data.Substring(0, link.Data.Length - FileDataEnd.Length), dest = link.Dest });
             }
         }
 

@@ -104,11 +104,10 @@ namespace eCTDViewer4.DBBusiness
         public bool HasMoreLifeCycleShowKey { get { return this.list_lifeCycleShowKey.Count > 1; } }
         public bool IsNoSpecialAdd { get { return !this.isLifeCycle; } }
         /// <summary>
-        /// Current means status NA or Appended and operation not Suspended. For example, Appended
-        /// with Active gives true, and NA with Suspended gives false. With the defaults (Active,
-        /// NA), a new record counts as current.
+        /// Current means status Current or Appended and operation not Suspended. For example,
+        /// Appended with Active gives true, and Current with Suspended gives false.
         /// </summary>
-        public bool IsCurrent { get { return (this.lifecycleStatus == LifecycleStatus.NA || this.lifecycleStatus == LifecycleStatus.Appended) && (this.lifecycleOperation != LifecycleOperation.Suspended); } }
+        public bool IsCurrent { get { return (this.lifecycleStatus == LifecycleStatus.Current || this.lifecycleStatus == LifecycleStatus.Appended) && (this.lifecycleOperation != LifecycleOperation.Suspended); } }
 
         /// <summary>
         /// Tests code, not section_code, so a targetCode does not affect whether the record is

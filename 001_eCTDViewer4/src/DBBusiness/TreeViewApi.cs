@@ -2573,8 +2573,8 @@ namespace eCTDViewer4.DBBusiness
                         }
 
                         // Reads the parent's visibility, which the outer loop has already set
-                        // because parents are processed before their children.
-                        if (!node.Parent.Visible)
+                        // because parents are processed before their children; a root has none.
+                        if (node.Parent != null && !node.Parent.Visible)
                         {
                             if (!string.IsNullOrEmpty(nTag.groupTitle) || nTag.contextOfUse.HasGroup)
                             {
