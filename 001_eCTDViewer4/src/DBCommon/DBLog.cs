@@ -72,6 +72,9 @@ namespace eCTDViewer4.DBCommon
                 {
                     return;
                 }
+                // Made at once, not at the first write: the settings saved next go to its parent
+                // folder (ECTDSettings.appDataPath), which a first start does not have yet.
+                Directory.CreateDirectory(logFolder);
                 logThread = new Thread(() =>
                 {
                     while (true)
