@@ -371,14 +371,14 @@ namespace eCTDViewer4.DBCommon
         }
 
         /// <summary>
-        /// Uses a URL-type hyperlink with the raw file path as its address. Nothing here checks
-        /// that the path is well formed.
+        /// Uses a URL-type hyperlink whose address is the file path as a file URI, since NPOI
+        /// rejects an address that is not a well-formed URI (a path with spaces or backslashes).
         /// </summary>
         public static void SetLink(ICell cell, string address)
         {
             XSSFHyperlink hyperlink = new XSSFHyperlink(HyperlinkType.Url)
             {
-                Address = address
+                Address = new Uri(Path.GetFullPath(address)).AbsoluteUri
             };
             cell.Hyperlink = hyperlink;
         }

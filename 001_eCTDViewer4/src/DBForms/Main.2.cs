@@ -585,7 +585,7 @@ namespace eCTDViewer4.DBForms
 
         private void tsm_exportToc_all_Click(object sender, EventArgs e)
         {
-            tab_docVIew.SelectedTab = tp_TOC;
+            tab_view.SelectedTab = tp_TOC;
             // Exports from the TOC root node, so the TOC tree must hold at least one node; the
             // first argument selects whether files are included.
             ExportTocInfo(false, tv_TOC.Nodes[0]);
@@ -593,7 +593,7 @@ namespace eCTDViewer4.DBForms
 
         private void tsm_exportTocAndFile_all_Click(object sender, EventArgs e)
         {
-            tab_docVIew.SelectedTab = tp_TOC;
+            tab_view.SelectedTab = tp_TOC;
             ExportTocInfo(true, tv_TOC.Nodes[0]);
         }
 

@@ -99,7 +99,9 @@ namespace eCTDViewer4.DBForms
 
                 PrintInfo printInfo = new PrintInfo();
 
-                INFO_document doc = TreeViewApi.GetCouDocumentByCouId(key);
+                // GetCouDocumentByCouId never gives null, so a key that is no cou id (a path) is
+                // told apart here.
+                INFO_document doc = ECTDInfo.GetCouById(key) == null ? null : TreeViewApi.GetCouDocumentByCouId(key);
                 if (doc == null)
                 {
                     if (!string.IsNullOrEmpty(CommonApi.GetExtensionToLower(key)))
@@ -122,7 +124,7 @@ namespace eCTDViewer4.DBForms
 
                     if (File.Exists(printInfo.path))
                     {
-                        printInfo.showPath = RiViewerApi.GetShowFileLocation(doc);
+                        printInfo.showPath = doc == null ? printInfo.path : RiViewerApi.GetShowFileLocation(doc);
                         // A path already queued is skipped, so its size and page count are worked
                         // out only the first time it is added.
                         if (!docList.ContainsKey(printInfo.path))
