@@ -1081,7 +1081,7 @@ namespace eCTDViewer4.DBBusiness
             {
                 // Also runs when the filter is on but no bookmarks remain, so the filter can still
                 // be turned off. When HasFilter is true the tag selection is cleared; otherwise
-                // all_filterTag is set.
+                // every tag is selected.
                 if (BookmarksApi.HasBookMarks || FilterInfo.bookmarksFilter)
                 {
                     FilterInfo.bookmarksFilter = !FilterInfo.bookmarksFilter;
@@ -1093,6 +1093,7 @@ namespace eCTDViewer4.DBBusiness
                     else
                     {
                         BookmarksApi.all_filterTag = true;
+                        BookmarksApi.SetAllTag(true);
                     }
                     if (FilterInfo.regionData.BusinessType == BusinessType.ALL)
                     {

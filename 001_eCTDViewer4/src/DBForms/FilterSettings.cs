@@ -118,12 +118,12 @@ namespace eCTDViewer4.DBForms
 
                 CheckedListBoxFlag = true;
 
-                // Nodes of the shared section tree are made visible and added to this dialog's
-                // tree.
+                // Nodes of the shared section tree are made visible and copies of them added to
+                // this dialog's tree, so the shared tree keeps its nodes for the filter buttons.
                 foreach (TreeNode node in TreeViewApi.sectionViewToFilter.Nodes)
                 {
                     node.Visible = true;
-                    tv_section.Nodes.Add(node);
+                    tv_section.Nodes.Add(TreeViewApi.GetNodeClone(node));
                 }
                 TreeViewApi.SetTreeViewToolTip(tv_section);
 

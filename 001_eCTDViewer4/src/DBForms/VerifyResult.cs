@@ -367,9 +367,9 @@ namespace eCTDViewer4.DBForms
                                             document.statedChecksum = submission.dic_stf_checksum[cou.stf_path].checksum;
                                             if (File.Exists(cou.stf_path))
                                             {
-                                                // Study tagging files are always hashed with the
-                                                // SHA-256 flag set.
-                                                string watch_checksum = CheckSum.GetFileCheckSum(cou.stf_path, true);
+                                                // Study tagging files come from v3.2.2 leaves,
+                                                // whose checksums are MD5, like the regional file.
+                                                string watch_checksum = CheckSum.GetFileCheckSum(cou.stf_path, false);
                                                 document.calculatedChecksum = watch_checksum;
                                                 if (CommonApi.ContainsString(document.statedChecksum, document.calculatedChecksum))
                                                 {
