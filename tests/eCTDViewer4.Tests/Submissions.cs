@@ -7,7 +7,7 @@ namespace eCTDViewer4.Tests
     /// (index.xml and the FDA regional M1 file), each with a cover letter (m1.2) and a quality overall
     /// summary (m2.3).
     /// </summary>
-    internal static class Submissions
+    internal static partial class Submissions
     {
         private static void Write(string folder, string path, string text)
         {

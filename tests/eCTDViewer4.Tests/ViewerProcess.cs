@@ -20,7 +20,7 @@ namespace eCTDViewer4.Tests
     /// from the test folder, which holds the viewer's data: the viewer reads it beside
     /// Application.StartupPath, the runner's folder.
     /// </summary>
-    public sealed class ViewerProcess : MarshalByRefObject
+    public sealed partial class ViewerProcess : MarshalByRefObject
     {
         private readonly List<string> dialogs = new List<string>();
         private readonly List<string> errors = new List<string>();
