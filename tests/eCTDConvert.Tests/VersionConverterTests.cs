@@ -92,6 +92,24 @@ namespace eCTDConvert.Tests
             Assert.False(File.Exists(unitPath));
         }
 
+        [Fact]
+        public void ConvertToV4GivesTheStudyOfAnStfItsKeywordType()
+        {
+            WriteV3Sequence("0000", @"<leaf ID=""a1"" operation=""new"" xlink:href=""m2/qos.pdf""><title>QOS</title></leaf>");
+            string index = Path.Combine(root, "app/0000/index.xml");
+            File.WriteAllText(index, File.ReadAllText(index).Replace("</ectd:ectd>", @"<m5-clinical-study-reports><m5-3-clinical-study-reports><m5-3-1-reports-of-biopharmaceutic-studies><m5-3-1-1-ba-stud-rep>
+<leaf ID=""stf1"" operation=""new"" application-version=""ICH STF 2.2"" xlink:href=""m5/s1/stf-s1.xml""><title>Study S1</title></leaf><leaf ID=""r1"" operation=""new"" xlink:href=""m5/s1/report.pdf""><title>Report</title></leaf>
+</m5-3-1-1-ba-stud-rep></m5-3-1-reports-of-biopharmaceutic-studies></m5-3-clinical-study-reports></m5-clinical-study-reports></ectd:ectd>"));
+            Write("app/0000/m5/s1/stf-s1.xml", $@"<ectd:study xmlns:ectd=""http://www.ich.org/ectd"" xmlns:xlink=""{Xlink}"" dtd-version=""2.2""><study-identifier><title>BA study</title><study-id>S1</study-id></study-identifier>
+<study-document><doc-content xlink:href=""../../index.xml#r1""><file-tag name=""study-report-body"" info-type=""ich""/></doc-content></study-document></ectd:study>");
+
+            Assert.Equal(1, VersionConverter.ConvertToV4(Path.Combine(root, "app")));
+
+            XElement study = XElement.Load(Path.Combine(root, "app/0000/submissionunit.xml")).Descendants(Hl7 + "keywordDefinition").Single();
+            Assert.Equal("ich_keyword_type_8", (string)study.Element(Hl7 + "code").Attribute("code"));
+            Assert.Equal("S1_$BA study", (string)study.Descendants(Hl7 + "item").First().Attribute("code"));
+        }
+
         [Theory]
         [InlineData("v4", "", 2)]
         [InlineData("v4", "app/0000/readme.txt", 3)]
