@@ -12,14 +12,3 @@ namespace CCWin.SkinControl
         }
     }
 }
-
-namespace CSkin
-{
-    /// <summary>
-    /// The viewer imports this namespace without using a type of it; a namespace exists for a
-    /// referencing project only when it holds a type.
-    /// </summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
