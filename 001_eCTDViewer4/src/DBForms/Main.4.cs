@@ -434,10 +434,8 @@ namespace eCTDViewer4.DBForms
                             string lowKey = isAlertOrphan ? key : doc.cou_id;
 
                             mainForm.cms_document.Items[i].Tag = doc;
-                            // The number written here is i + 1, the item's position in the whole
-                            // menu, not the document-only count used by
-                            // RemoveAndRefreshDocumentBtn.
-                            mainForm.cms_document.Items[i].Text = (i + 1) + ". " + ECTDInfo.GetSequenceNumByCouId(lowKey) + doc.title;
+                            // The number skips the menu's fixed entries, as AddDoc numbers it.
+                            mainForm.cms_document.Items[i].Text = (i - 3) + ". " + ECTDInfo.GetSequenceNumByCouId(lowKey) + doc.title;
                         }
                         break;
                     }
