@@ -221,6 +221,24 @@ namespace eCTDViewer4.Tests
             Assert.Empty(viewer.Errors);
         }
 
+        /// <summary>
+        /// The viewer looks for a document the application lacks in the applications beside it,
+        /// and the document it finds there opens.
+        /// </summary>
+        [Fact]
+        public void ReusedDocumentIsFoundInAnotherApplicationBesideAndOpened()
+        {
+            viewer.Open(Submissions.WriteV4Reuse(root), "us");
+
+            string reused = Until(() => Documents().Where(d => d.StartsWith("QOS <1/Original> <Cross reference:")).ToArray()).Single();
+            viewer.Pick(reused);
+            viewer.Begin("tsm_openDocument_Click");
+
+            Assert.Equal("QOS <1/Original> <Cross reference: other/m2/qos.pdf>", reused);
+            Assert.Equal(new[] { "QOS *" }, viewer.Rows("Main", "tab_docVIew"));
+            Assert.Empty(viewer.Errors);
+        }
+
         /// <summary>The study tagging file, a v3.2.2 leaf, is checked against its MD5 checksum.</summary>
         [Fact]
         public void ChecksumReportPassesTheUnchangedFilesAndTheStudyTaggingFileAndFailsAChangedOne()
@@ -265,11 +283,7 @@ namespace eCTDViewer4.Tests
             Assert.Equal(new[] { "NDA 123456: 0000,0001 | Original Application | 0000,0001" }, viewer.Rows("RegulatoryActivities", "lv_ReguActList"));
             viewer.Enter("RegulatoryActivities", "lv_ReguActList", "Original Application");
             viewer.Begin("lv_ReguActList_MouseClick", "RegulatoryActivities");
-            Thread.Sleep(1000);
-            Console.WriteLine("DBG click " + string.Join(" ## ", viewer.Rows("Main", "tv_Regulatory")));
             viewer.Push("RegulatoryActivities", "btn_OpenActivity");
-            Thread.Sleep(1000);
-            Console.WriteLine("DBG open " + string.Join(" ## ", viewer.Rows("Main", "tv_Regulatory")));
 
             Assert.Equal(new[] { "123456: 0000,0001 *" }, Until(() => viewer.Rows("Main", "tv_Regulatory").Where(r => r.EndsWith(" *")).ToArray()));
             Assert.Empty(viewer.Errors);

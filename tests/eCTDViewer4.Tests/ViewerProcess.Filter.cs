@@ -44,7 +44,6 @@ namespace eCTDViewer4.Tests
             // What Mono's right click does: the menu learns its source control, then shows.
             typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(strip, new object[] { source });
             strip.Show(source, Point.Empty);
-            Console.WriteLine("menu source " + strip.SourceControl?.Name + " items " + string.Join(",", strip.Items.Cast<ToolStripItem>().Select(i => i.Name)));
             ToolStripItem chosen = Below<ToolStripItem>(strip.Items, i => (IEnumerable)(i as ToolStripDropDownItem)?.DropDownItems ?? new ToolStripItem[0]).First(i => i.Name == item);
             strip.Close();
             chosen.PerformClick();
