@@ -11,14 +11,12 @@ namespace eCTDViewer4.Tests
     /// <summary>
     /// Exports, print queue, settings, language, system log, return home and cache cleanup, each
     /// reached as a user reaches it in the viewer started as Program.Main does (ViewerProcess).
-    /// Settings and language tests change the shared Config.xml, which Dispose puts back, as it
-    /// removes the French texts the language test writes beside the runner (only English ships).
+    /// Settings and language tests change the shared Config.xml, which Dispose puts back.
     /// </summary>
     public class ExportSettingsJobTests : IDisposable
     {
         private const string Exported = "The file has been exported. Open it now?";
         private readonly string root = Path.Combine(Path.GetTempPath(), "ectdview-" + Guid.NewGuid().ToString("N"));
-        private readonly string french = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages", "language_fr.xml");
         private string config;
         private byte[] configBefore;
 
@@ -35,7 +33,6 @@ namespace eCTDViewer4.Tests
                     File.WriteAllBytes(config, configBefore);
                 }
             }
-            File.Delete(french);
             if (Directory.Exists(root))
             {
                 Directory.Delete(root, true);
@@ -166,7 +163,6 @@ namespace eCTDViewer4.Tests
         [Fact]
         public void SwitchesTheInterfaceLanguageInSettingsAndBack()
         {
-            File.WriteAllText(french, "<language name=\"Français\"><item name=\"rBtnLog\">Journal système</item></language>");
             ViewerProcess viewer = OpenV4();
             KeepConfig(viewer);
 
@@ -181,15 +177,16 @@ namespace eCTDViewer4.Tests
         }
 
         [Fact]
-        public void LanguageWithoutItsFileKeepsTheTextsAndLogsAnError()
+        public void SavedLanguageWithoutItsFileKeepsTheTextsAndLogsAnError()
         {
             ViewerProcess viewer = OpenV4();
             KeepConfig(viewer);
+            File.WriteAllText(config, File.ReadAllText(config).Replace("<Language>en</Language>", "<Language>de</Language>"));
 
-            viewer.Dialog("rBtn_Languages", null, "tabPage_Language.cbb_ChooseLanguage=Français", "btn_OK");
+            ViewerProcess next = ViewerProcess.StartLicensed("us", 365);
 
-            Assert.Equal("System Log", viewer.Peek("rBtn_Log.Text"));
-            Assert.Equal(new[] { "changed language file not exist language_fr.xml" }, viewer.Errors);
+            Assert.Equal("System Log", next.Peek("rBtn_Log.Text"));
+            Assert.Equal(new[] { "changed language file not exist language_de.xml" }, next.Errors);
         }
 
         [Fact]
