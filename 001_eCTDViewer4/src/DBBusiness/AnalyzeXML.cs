@@ -2429,6 +2429,7 @@ namespace eCTDViewer4.DBBusiness
                         if (!submission.oldMetadata.dic_envelope.ContainsKey(envelope.country))
                         {
                             submission.oldMetadata.dic_envelope.Add(envelope.country, envelope);
+                            DBForms.TrackingTable.AddEnvelope(submission, envelope);
                         }
 
                     }

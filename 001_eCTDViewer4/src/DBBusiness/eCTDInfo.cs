@@ -153,6 +153,9 @@ namespace eCTDViewer4.DBBusiness
             metadataNodes.Clear();
             crossReferenceNodes.Clear();
             promoCou.Clear();
+            DBForms.TrackingTable.sequence_authority.Clear();
+            DBForms.TrackingTable.submission_s.Clear();
+            DBForms.TrackingTable.authority_s.Clear();
             // Callers must fetch M4_Node and M5_Node again after a reset, because these are new
             // instances.
             M4_Node = TreeViewApi.GetNewNode();

@@ -689,6 +689,13 @@ namespace eCTDViewer4.DBCommon
         /// <param name="form"></param>
         public static void SetViewerSize(Form form)
         {
+            // Home and Main are shown in turn, so the hidden one follows the one shown; a
+            // minimized or maximized size is not handed on.
+            Form viewer = GetOtherViewer(form);
+            if (viewer != null && form.WindowState == FormWindowState.Normal)
+            {
+                viewer.Size = form.Size;
+            }
         }
         /// <summary>
         /// 设置阅读器位置
@@ -696,6 +703,19 @@ namespace eCTDViewer4.DBCommon
         /// <param name="form"></param>
         public static void SetViewerLocation(Form form)
         {
+            Form viewer = GetOtherViewer(form);
+            if (viewer != null && form.WindowState == FormWindowState.Normal)
+            {
+                viewer.Location = form.Location;
+            }
+        }
+
+        /// <summary>
+        /// Main for Home and Home for Main; null when the viewer was started without Home.
+        /// </summary>
+        private static Form GetOtherViewer(Form form)
+        {
+            return form == mainForm ? (Form)HomePage.Home.homePage : mainForm;
         }
 
 

@@ -6,6 +6,8 @@
  * adding state and file icons and text cut to fit. TabControl_MouseDown tests the selected tab
  * against rectangles it computes from the tab bounds, not from those stored offsets. Both handlers
  * catch and drop every exception, so a failure leaves the tab as far as it got.
+ * A press on a tab outside its buttons marks it for a move; dragging it and dropping it on
+ * another tab puts it at that tab's place.
  */
 using System;
 using System.Drawing;
@@ -355,6 +357,7 @@ namespace eCTDViewer4.DBCommon
                             }
                         }
 
+                        TabControl_MouseDownToMove(tabControl, e);
                         break;
                     }
                 }
@@ -373,25 +376,79 @@ namespace eCTDViewer4.DBCommon
             }
         }
       
+        /// <summary>
+        /// The tab pressed outside its buttons, and where, until the mouse is released or the tab
+        /// is dragged.
+        /// </summary>
+        private static TabPage movePage;
+        private static Point movePoint;
+
         public static void TabControl_MouseDownToMove(TabControl tabControl, MouseEventArgs e)
         {
+            for (int i = 0; i < tabControl.TabPages.Count; i++)
+            {
+                if (tabControl.GetTabRect(i).Contains(e.Location))
+                {
+                    movePage = tabControl.TabPages[i];
+                    movePoint = e.Location;
+                }
+            }
         }
 
+        /// <summary>
+        /// A drag starts once the pressed tab is moved further than the system drag size.
+        /// </summary>
         public static void TabControl_MouseMove(object sender, MouseEventArgs e)
         {
+            Size dragSize = SystemInformation.DragSize;
+            if (movePage != null && e.Button == MouseButtons.Left && (Math.Abs(e.X - movePoint.X) > dragSize.Width || Math.Abs(e.Y - movePoint.Y) > dragSize.Height))
+            {
+                TabPage page = movePage;
+                movePage = null;
+                (sender as TabControl).DoDragDrop(page, DragDropEffects.Move);
+            }
         }
 
         public static void TabControl_MouseUp(object sender, MouseEventArgs e)
         {
+            movePage = null;
         }
 
 
+        /// <summary>
+        /// Puts the dragged tab at the place of the tab it is dropped on, without taking its page
+        /// out of the control: under Mono the tabs follow the order of the controls, while Windows
+        /// keeps its own list, which is set slot by slot.
+        /// </summary>
         public static void TabControl_DragDrop(object sender, DragEventArgs e)
         {
+            TabControl tabControl = sender as TabControl;
+            TabPage page = (TabPage)e.Data.GetData(typeof(TabPage));
+            Point point = tabControl.PointToClient(new Point(e.X, e.Y));
+            int from = tabControl.TabPages.IndexOf(page);
+            for (int to = 0; to < tabControl.TabPages.Count; to++)
+            {
+                if (from >= 0 && to != from && tabControl.GetTabRect(to).Contains(point))
+                {
+                    tabControl.Controls.SetChildIndex(page, to);
+                    if (tabControl.TabPages[to] != page)
+                    {
+                        int step = from < to ? 1 : -1;
+                        for (int i = from; i != to; i += step)
+                        {
+                            tabControl.TabPages[i] = tabControl.TabPages[i + step];
+                        }
+                        tabControl.TabPages[to] = page;
+                    }
+                    tabControl.SelectedTab = page;
+                    break;
+                }
+            }
         }
 
         public static void TabControl_DragOver(object sender, DragEventArgs e)
         {
+            e.Effect = e.Data.GetDataPresent(typeof(TabPage)) ? DragDropEffects.Move : DragDropEffects.None;
         }
 
     }

@@ -422,20 +422,17 @@ namespace eCTDViewer4.DBForms
 
         private void btn_tools_Click(object sender, EventArgs e)
         {
+            toolsSource = btn_tools;
             cms_tools.Show(btn_tools, 0, btn_tools.Height);
         }
         #endregion
         #region 面板2背景逻辑操作
-        private void cms_document_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        private void btn_documents_Click(object sender, EventArgs e)
         {
             // Places the menu just below the button with its right edge aligned to the button's
             // right edge. For example, a button 120 wide and a menu 200 wide give an x offset of
             // -80.
             cms_document.Show(btn_documents, btn_documents.Width - cms_document.Width, btn_documents.Height);
-        }
-        private void btn_documents_Click(object sender, EventArgs e)
-        {
-            cms_document.Show();
         }
         #endregion
         #region 面板Tools操作
@@ -750,6 +747,7 @@ namespace eCTDViewer4.DBForms
                     if (tab_docVIew.GetTabRect(index).Contains(new Point(e.X, e.Y)))
                     {
                         tab_docVIew.SelectedTab = label;
+                        toolsSource = tab_docVIew;
                         this.cms_tools.Show(this.tab_docVIew, e.Location);
                         break;
 

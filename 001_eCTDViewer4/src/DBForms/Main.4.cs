@@ -791,6 +791,17 @@ namespace eCTDViewer4.DBForms
 
         #region ------ 打开菜单事件里修改菜单状态 ------
 
+        /// <summary>
+        /// The control that showed cms_tools from code. Windows records it as the menu's
+        /// SourceControl, Mono only for a menu that a control opens on a right click.
+        /// </summary>
+        private Control toolsSource;
+
+        private Control GetToolsSource(ContextMenuStrip menu)
+        {
+            return toolsSource ?? menu.SourceControl;
+        }
+
         private void cms_tools_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             try
@@ -810,9 +821,9 @@ namespace eCTDViewer4.DBForms
                 // is allowed; it stays disabled until a document qualifies below.
                 tsm_doc_verifyChecksum.Visible = Program.IsNotRiviewer() || RiViewerApi.showChecksumReport;
                 tsm_tool_history.Visible = tsm_tool_back.Visible = tsm_tool_forward.Visible = false;
-                // This menu is shared by several controls, so SourceControl decides which sections
-                // apply.
-                Control ctrl = (sender as ContextMenuStrip).SourceControl;
+                // This menu is shared by several controls, so the control it is shown for decides
+                // which sections apply.
+                Control ctrl = GetToolsSource(sender as ContextMenuStrip);
 
                 #region ---- pdf send back forward to history ----
 
@@ -947,7 +958,8 @@ namespace eCTDViewer4.DBForms
         
         private void cms_tools_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
-            Control ctrl = (sender as ContextMenuStrip).SourceControl;
+            Control ctrl = GetToolsSource(sender as ContextMenuStrip);
+            toolsSource = null;
             // Button focus is reset only when the menu was opened from btn_tools.
             if (ctrl.Name == btn_tools.Name)
             {

@@ -791,6 +791,8 @@ namespace eCTDViewer4.DBForms
             this.ribbonPanel7.Items.Add(this.rBtn_Studies);
             this.ribbonPanel7.Items.Add(this.rBtn_reg);
             this.ribbonPanel7.Items.Add(this.rBtn_Promo);
+            this.ribbonPanel7.Items.Add(this.rBtn_Chronology);
+            this.ribbonPanel7.Items.Add(this.rBtn_TrackingTable);
             this.ribbonPanel7.Name = "ribbonPanel7";
             this.ribbonPanel7.Text = "";
             // 
@@ -829,6 +831,24 @@ namespace eCTDViewer4.DBForms
             this.rBtn_Promo.Text = "Promotional Materials";
             this.rBtn_Promo.Value = "ribbon.tip.pm";
             this.rBtn_Promo.Click += new System.EventHandler(this.promotionalMaterialsToolStripMenuItem_Click);
+            // 
+            // rBtn_Chronology
+            // 
+            this.rBtn_Chronology.Image = global::eCTDViewer4.Properties.Resources.history_new;
+            this.rBtn_Chronology.LargeImage = global::eCTDViewer4.Properties.Resources.history_new;
+            this.rBtn_Chronology.Name = "rBtn_Chronology";
+            this.rBtn_Chronology.Tag = "msg.mainunit.mi.chronology";
+            this.rBtn_Chronology.Text = "Chronology Report";
+            this.rBtn_Chronology.Click += new System.EventHandler(this.chronologyToolStripMenuItem_Click);
+            // 
+            // rBtn_TrackingTable
+            // 
+            this.rBtn_TrackingTable.Image = global::eCTDViewer4.Properties.Resources.lifeCycle;
+            this.rBtn_TrackingTable.LargeImage = global::eCTDViewer4.Properties.Resources.lifeCycle;
+            this.rBtn_TrackingTable.Name = "rBtn_TrackingTable";
+            this.rBtn_TrackingTable.Tag = "SubmissionMatrix1";
+            this.rBtn_TrackingTable.Text = "Tracking Table";
+            this.rBtn_TrackingTable.Click += new System.EventHandler(this.tsm_TrackingTable_Click);
             // 
             // ribbonPanel8
             // 

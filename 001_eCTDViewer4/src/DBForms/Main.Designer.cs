@@ -178,6 +178,8 @@ namespace eCTDViewer4.DBForms
             this.rBtn_Studies = new System.Windows.Forms.RibbonButton();
             this.rBtn_reg = new System.Windows.Forms.RibbonButton();
             this.rBtn_Promo = new System.Windows.Forms.RibbonButton();
+            this.rBtn_Chronology = new System.Windows.Forms.RibbonButton();
+            this.rBtn_TrackingTable = new System.Windows.Forms.RibbonButton();
             this.ribbonPanel8 = new System.Windows.Forms.RibbonPanel();
             this.rBtn_SectionAttributes = new System.Windows.Forms.RibbonButton();
             this.rBtn_Cross = new System.Windows.Forms.RibbonButton();
@@ -407,6 +409,7 @@ namespace eCTDViewer4.DBForms
             // 
             // tab_docVIew
             // 
+            this.tab_docVIew.AllowDrop = true;
             this.tab_docVIew.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tab_docVIew.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
             this.tab_docVIew.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -526,7 +529,6 @@ namespace eCTDViewer4.DBForms
             this.cms_document.Name = "cms_document";
             this.cms_document.Size = new System.Drawing.Size(178, 76);
             this.cms_document.Closed += new System.Windows.Forms.ToolStripDropDownClosedEventHandler(this.cms_document_Closed);
-            this.cms_document.Opening += new System.ComponentModel.CancelEventHandler(this.cms_document_Opening);
             // 
             // tsm_doc_closeTab
             // 

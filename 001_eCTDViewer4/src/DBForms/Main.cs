@@ -396,6 +396,8 @@ namespace eCTDViewer4.DBForms
         private RibbonButton rBtn_About;
         private TabControl tab_docVIew;
         private RibbonButton rBtn_Promo;
+        private RibbonButton rBtn_Chronology;
+        private RibbonButton rBtn_TrackingTable;
         private MyButton btn_ExpandRibbon;
         private RibbonPanel rPanel_Result;
         private RibbonButton rBtn_SearchResults;

@@ -64,6 +64,31 @@ namespace eCTDViewer4.DBForms
         /// </summary>
         string currentSequence = "";
 
+        /// <summary>
+        /// Files an envelope that opening the application read for a sequence: the sequence's
+        /// submission and country, and that country's agency, product (invented name) and number.
+        /// </summary>
+        public static void AddEnvelope(INFO_submission submission, DATA_envelope envelope)
+        {
+            string sequence = submission.sequenceNumber;
+            submission_s[sequence] = submission;
+            if (!sequence_authority.ContainsKey(sequence))
+            {
+                sequence_authority.Add(sequence, new List<string>());
+            }
+            if (!sequence_authority[sequence].Contains(envelope.country))
+            {
+                sequence_authority[sequence].Add(envelope.country);
+            }
+            List<string> product;
+            authority_s[sequence + "#" + envelope.country] = new AuthorityInfo
+            {
+                pullName = ECTDInfo.GetCodeListByCode(envelope.agency),
+                product = envelope.dic_info.TryGetValue("InventedName", out product) ? string.Join(", ", product) : "",
+                nationalNumber = envelope.submissionNumber,
+            };
+        }
+
         public TrackingTable()
         {
             InitializeComponent();
@@ -74,6 +99,12 @@ namespace eCTDViewer4.DBForms
             // Registers the list with the shared sort helper; ColumnClick further down forwards
             // header clicks to the same helper.
             ListViewApi.SetListViewSort(LV_Matrix);
+            // One row per sequence that has envelopes; the column takes its text from the list's Tag.
+            LV_Matrix.Columns.Add("Sequence", 120);
+            foreach (string sequence in sequence_authority.Keys)
+            {
+                LV_Matrix.Items.Add(sequence);
+            }
 
             ECTDLanguages.UpdateDisplay(this, null);
             CommonApi.SetAutoSize(this);
@@ -96,6 +127,14 @@ namespace eCTDViewer4.DBForms
                 string seq = LV_Matrix.SelectedItems[0].SubItems[0].Text;
                 if (seq != currentSequence)
                 {
+                    currentSequence = seq;
+                    text_Sequence.Text = seq;
+                    text_SubmType.Text = ECTDInfo.GetCodeList(submission_s[seq].submissionType_key);
+                    text_Applicant.Text = submission_s[seq].GetFirstContactParty().representedOrganization;
+                    // Choosing the first country fills its agency and product.
+                    cbb_CountryList.Items.Clear();
+                    cbb_CountryList.Items.AddRange(sequence_authority[seq].ToArray());
+                    cbb_CountryList.SelectedIndex = 0;
                 }
             }
         }
