@@ -431,7 +431,9 @@ namespace eCTDViewer4.DBForms
         {
             // Places the menu just below the button with its right edge aligned to the button's
             // right edge. For example, a button 120 wide and a menu 200 wide give an x offset of
-            // -80.
+            // -80. The layout first gives the menu the width of its items, which Mono does not
+            // work out for a hidden menu.
+            cms_document.PerformLayout();
             cms_document.Show(btn_documents, btn_documents.Width - cms_document.Width, btn_documents.Height);
         }
         #endregion

@@ -2,6 +2,8 @@
  * Shows a sortable list of submission rows alongside read-only detail fields, and writes both to
  * HTML, Excel or plain text. On load, the list is registered with the shared sort and draw
  * helpers, language and sizing are applied, and the resulting title is kept as the base title.
+ * Opening an application files each sequence's envelopes through AddEnvelope; the list has a row
+ * per such sequence, and choosing one fills its boxes and its countries.
  * Choosing a country looks up authority_s with a "sequence#country" key, fills the agency and
  * product boxes, and rebuilds the title from that base. Export asks for a file name, picks an
  * exporter by its extension, and each exporter reads the controls' current text, so the output
