@@ -110,6 +110,36 @@ namespace eCTDConvert.Tests
             Assert.Equal("S1_$BA study", (string)study.Descendants(Hl7 + "item").First().Attribute("code"));
         }
 
+        /// <summary>
+        /// A nomenclature filed three sections below the drug substance "aspirin" of "Acme" keeps its
+        /// own section both ways: its context of use takes the 3.2.S.1.1 code with the substance and
+        /// manufacturer as keywords, and back in v3.2.2 it sits in m3-2-s-1-1-nomenclature under a
+        /// drug substance element that carries both attributes.
+        /// </summary>
+        [Fact]
+        public void DeepSectionsKeepTheirPlaceBothWays()
+        {
+            WriteV3Sequence("0000", @"<leaf ID=""a1"" operation=""new"" xlink:href=""m2/qos.pdf""><title>QOS</title></leaf>");
+            string index = Path.Combine(root, "app/0000/index.xml");
+            File.WriteAllText(index, File.ReadAllText(index).Replace("</ectd:ectd>", @"<m3-quality><m3-2-body-of-data><m3-2-s-drug-substance substance=""aspirin"" manufacturer=""Acme""><m3-2-s-1-general-information><m3-2-s-1-1-nomenclature>
+<leaf ID=""n1"" operation=""new"" xlink:href=""m3/name.pdf""><title>Nomenclature</title></leaf></m3-2-s-1-1-nomenclature></m3-2-s-1-general-information></m3-2-s-drug-substance></m3-2-body-of-data></m3-quality></ectd:ectd>"));
+
+            Assert.Equal(1, VersionConverter.ConvertToV4(Path.Combine(root, "app")));
+
+            XElement unit = XElement.Load(Path.Combine(root, "app/0000/submissionunit.xml"));
+            XElement nomenclature = unit.Descendants(Hl7 + "contextOfUse").Single(c => (string)c.Element(Hl7 + "code").Attribute("code") == "ich_3.2.s.1.1");
+            Assert.Equal(new[] { "Acme", "aspirin" }, unit.Descendants(Hl7 + "keywordDefinition").Where(d => new[] { "ich_keyword_type_2", "ich_keyword_type_3" }.Contains((string)d.Element(Hl7 + "code").Attribute("code")))
+                .Select(d => (string)d.Descendants(Hl7 + "displayName").Single().Attribute("value")).OrderBy(v => v, StringComparer.Ordinal));
+            Assert.Equal(2, nomenclature.Descendants(Hl7 + "keyword").Count());
+
+            File.Delete(index);
+            Assert.Equal(1, VersionConverter.ConvertToV3(Path.Combine(root, "app")));
+
+            XElement substance = XElement.Load(index).Descendants("m3-2-s-drug-substance").Single();
+            Assert.Equal(new[] { "aspirin", "Acme" }, new[] { (string)substance.Attribute("substance"), (string)substance.Attribute("manufacturer") });
+            Assert.Equal("m3/name.pdf", (string)substance.Element("m3-2-s-1-general-information").Element("m3-2-s-1-1-nomenclature").Element("leaf").Attribute(Xlink + "href"));
+        }
+
         [Theory]
         [InlineData("v4", "", 2)]
         [InlineData("v4", "app/0000/readme.txt", 3)]
