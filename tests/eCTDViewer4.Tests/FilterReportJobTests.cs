@@ -17,9 +17,10 @@ namespace eCTDViewer4.Tests
     public class FilterReportJobTests : IDisposable
     {
         private const string QosReused = "QOS reused <0001> <Cross reference: 0000/m2/qos.pdf>";
+        private const string Substance = "Drug Substance <aspirin, Acme>";
         private static readonly string[] All =
         {
-            "Cover <0000>", "Cover <0001>", QosReused, "QOS 2 <0001>", "Nomenclature <0001>[aspirin] [Acme]", "<S1>Bioavailability study", "Study report <0000>",
+            "Cover <0000>", "Cover <0001>", QosReused, "QOS 2 <0001>", "Nomenclature <0001>", "<S1>Bioavailability study", "Study report <0000>",
         };
 
         private readonly string root = Path.Combine(Path.GetTempPath(), "ectdview-" + Guid.NewGuid().ToString("N"));
@@ -70,10 +71,10 @@ namespace eCTDViewer4.Tests
             viewer.Enter("FilterSettings", "ckb_M5", "False");
             viewer.Enter("FilterSettings", "clb_SequencesFilter", "0000=False");
             viewer.Push("FilterSettings", "btn_OK");
-            Assert.Equal(new[] { "Cover <0001>", QosReused, "QOS 2 <0001>", "Nomenclature <0001>[aspirin] [Acme]" }, Documents());
+            Assert.Equal(new[] { "Cover <0001>", QosReused, "QOS 2 <0001>", "Nomenclature <0001>" }, Documents());
 
             viewer.Begin("qualityToolStripMenuItem_Click");
-            Assert.Equal(new[] { QosReused, "QOS 2 <0001>", "Nomenclature <0001>[aspirin] [Acme]" }, Documents());
+            Assert.Equal(new[] { QosReused, "QOS 2 <0001>", "Nomenclature <0001>" }, Documents());
             viewer.Begin("btn_Filter_Click");
             Assert.Equal(modules, viewer.Rows("FilterSettings", "tv_section"));
             viewer.Push("FilterSettings", "btn_Reset");
@@ -289,15 +290,14 @@ namespace eCTDViewer4.Tests
             Assert.Empty(viewer.Errors);
         }
 
-        /// <summary>The shipped section tree has no repeating sections, so no section has attributes to list.</summary>
         [Fact]
-        public void SectionAttributesListIsEmptyWithoutRepeatingSections()
+        public void SectionAttributesListShowsTheDrugSubstanceWithItsSubstanceAndManufacturer()
         {
             OpenApplication();
 
             viewer.Begin("sectionAttributesToolStripMenuItem_Click");
 
-            Assert.Empty(viewer.Rows("SectionAttrList", "tv_Section"));
+            Assert.Equal(new[] { "NDA 123456", "0001", Substance }, viewer.Rows("SectionAttrList", "tv_Section"));
             Assert.Empty(viewer.Errors);
         }
 
@@ -346,8 +346,8 @@ namespace eCTDViewer4.Tests
             Until(SearchResults);
         }
 
-        /// <summary>The documents the TOC shows (the nodes that name a sequence).</summary>
-        private string[] Documents() => viewer.Toc().Where(t => t.Contains(" <")).Select(t => t.Trim()).ToArray();
+        /// <summary>The documents the TOC shows (the nodes that name a sequence, not the drug substance heading).</summary>
+        private string[] Documents() => viewer.Toc().Where(t => t.Contains(" <")).Select(t => t.Trim()).Where(t => t != Substance).ToArray();
 
         private string[] SearchResults() => viewer.Rows("Main", "lv_SearchResult").Select(Start).ToArray();
 
