@@ -526,7 +526,7 @@ namespace eCTDViewer4.DBBusiness
                 applicationInfo.applicationNumber = ectdxhandshakemessage.GetApplicationNumber;
                 applicationInfo.username = ectdxhandshakemessage.GetUserName;
                 applicationInfo.userServletUrl = ectdxhandshakemessage.GetUserServlet;
-                applicationInfo.keepAliveUrl = applicationInfo.tocUrl;
+                applicationInfo.keepAliveUrl = ectdxhandshakemessage.GetKeepAliveUrl;
                 applicationInfo.keepAliveTimeout = int.Parse(ectdxhandshakemessage.GetKeepAliveTimeOut) ;
                 applicationInfo.ectdPath = CommonApi.UrlDecode(ectdxhandshakemessage.GetEctdPath);
                 applicationInfo.raacsUrl = ectdxhandshakemessage.GetRaacsUrl;

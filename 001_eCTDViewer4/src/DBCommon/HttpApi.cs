@@ -42,6 +42,7 @@ namespace eCTDViewer4.DBCommon
                 // Every occurrence of the text null is removed from the body, whether it stands
                 // alone or sits inside a longer word.
                 string result = reader.ReadToEnd().Replace("null", "");
+                wr.Close();
                 return result;
             }
             catch(Exception ex)
@@ -70,6 +71,7 @@ namespace eCTDViewer4.DBCommon
                 WebResponse wr = request.GetResponse();
                 StreamReader reader = new StreamReader(wr.GetResponseStream(), System.Text.Encoding.UTF8);
                 string result = reader.ReadToEnd().Replace("null", "");
+                wr.Close();
                 return result;
             }
             catch (Exception ex)
