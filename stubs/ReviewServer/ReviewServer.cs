@@ -139,7 +139,7 @@ namespace ReviewServer
                     return File.ReadAllBytes(InFolder(query["path"]));
                 case "get-document-by-uuid":
                     type = "application/octet-stream";
-                    return File.ReadAllBytes(Documents().First(d => d.Id == query["uuid"]).File);
+                    return File.ReadAllBytes(Documents().FirstOrDefault(d => d.Id == query["uuid"])?.File ?? throw new FileNotFoundException(query["uuid"]));
                 case "find-document-info-by-uuids":
                     type = "application/json; charset=utf-8";
                     return Json(Documents().Where(d => d.Id != null && query["uuids"].Split(',').Contains(d.Id)).Select(d => d.Info(folder)).ToList());
@@ -270,9 +270,10 @@ namespace ReviewServer
                 string stated = Path.Combine(Path.GetDirectoryName(unit), v4 ? "sha256.txt" : "index-md5.txt");
                 add(unit, Path.GetFileName(unit), File.Exists(stated) ? File.ReadAllText(stated).Trim().Split(' ', '\t', '\r', '\n')[0] : "", v4 ? "SHA256" : "MD5", true);
             }
+            List<string> backbone = BackboneFiles();
             foreach (Doc d in Documents())
             {
-                add(d.File, d.Title, d.Stated, d.Algorithm, false);
+                add(d.File, d.Title, d.Stated, d.Algorithm, backbone.Contains(d.File));
             }
             return list;
         }
