@@ -186,9 +186,43 @@ namespace eCTDViewer4.Tests
             WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible) ? null : "");
         }
 
-        private T On<T>(Func<T> f) => (T)window.Invoke(f);
+        /// <summary>
+        /// Runs f on the viewer's UI thread and waits for it. Mono can leave a UI thread asleep with
+        /// a posted call still queued (or the caller never told that the call ended), so the wait is
+        /// on an event of its own, and every second an empty call wakes the thread again.
+        /// </summary>
+        private T On<T>(Func<T> f)
+        {
+            T result = default(T);
+            Exception error = null;
+            var done = new ManualResetEvent(false);
+            window.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    result = f();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                finally
+                {
+                    done.Set();
+                }
+            }));
+            while (!done.WaitOne(1000))
+            {
+                window.BeginInvoke(new Action(() => { }));
+            }
+            if (error != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+            }
+            return result;
+        }
 
-        private void On(Action f) => window.Invoke(f);
+        private void On(Action f) => On<object>(() => { f(); return null; });
 
         private static T WaitFor<T>(Func<T> probe) where T : class
         {
