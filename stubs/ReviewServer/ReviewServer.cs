@@ -167,10 +167,11 @@ namespace ReviewServer
             XElement fn(string name, string url, params string[] parameters) => new XElement("fn", new XAttribute("name", name),
                 new XElement("callback-fn", url),
                 new XElement("parameters", Enumerable.Range(0, parameters.Length / 2).Select(i => new XElement("param", new XAttribute("name", parameters[2 * i]), parameters[2 * i + 1]))));
-            string[] sequences = BackboneFiles().Where(f => IsUnit(f) && Path.GetDirectoryName(f) != folder).Select(f => Path.GetFileName(Path.GetDirectoryName(f))).Distinct().ToArray();
+            List<string> backbone = BackboneFiles();
+            string[] sequences = backbone.Where(f => IsUnit(f) && Path.GetDirectoryName(f) != folder).Select(f => Path.GetFileName(Path.GetDirectoryName(f))).Distinct().ToArray();
             return new XElement("ectdxhandshakemessage", new XElement("callbackfunctions",
                 fn("get-toc", servlet + "get-toc", "application-number", Path.GetFileName(folder), "asType", "Application",
-                    "toc-version", Version(BackboneFiles()), "refSequences", string.Join(",", sequences)),
+                    "toc-version", Version(backbone), "refSequences", string.Join(",", sequences)),
                 fn("get-stf", servlet + "get-stf", "stf-version", Version(StfFiles())),
                 fn("get-document", servlet + "get-document{0}&path={1}"),
                 fn("get-document-by-uuid", servlet + "get-document-by-uuid{0}&uuid={1}"),
@@ -264,13 +265,13 @@ namespace ReviewServer
                     { "checksumStatus", calculated == "" ? "FileNotFound" : string.Equals(calculated, stated, StringComparison.OrdinalIgnoreCase) ? "Pass" : "Fail" },
                 });
             }
-            foreach (string unit in BackboneFiles().Where(IsUnit))
+            List<string> backbone = BackboneFiles();
+            foreach (string unit in backbone.Where(IsUnit))
             {
                 bool v4 = Path.GetFileName(unit).ToLowerInvariant() == "submissionunit.xml";
                 string stated = Path.Combine(Path.GetDirectoryName(unit), v4 ? "sha256.txt" : "index-md5.txt");
                 add(unit, Path.GetFileName(unit), File.Exists(stated) ? File.ReadAllText(stated).Trim().Split(' ', '\t', '\r', '\n')[0] : "", v4 ? "SHA256" : "MD5", true);
             }
-            List<string> backbone = BackboneFiles();
             foreach (Doc d in Documents())
             {
                 add(d.File, d.Title, d.Stated, d.Algorithm, backbone.Contains(d.File));
