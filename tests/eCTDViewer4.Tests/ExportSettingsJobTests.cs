@@ -22,6 +22,7 @@ namespace eCTDViewer4.Tests
 
         public void Dispose()
         {
+            ViewerProcess.EndAll();
             if (config != null)
             {
                 if (configBefore == null)

@@ -35,6 +35,7 @@ namespace eCTDViewer4.Tests
 
         public void Dispose()
         {
+            ViewerProcess.EndAll();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
             Directory.Delete(root, true);
         }

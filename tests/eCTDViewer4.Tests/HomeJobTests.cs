@@ -30,14 +30,11 @@ namespace eCTDViewer4.Tests
 
         public void Dispose()
         {
+            ViewerProcess.EndAll();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-            try
+            if (Directory.Exists(root))
             {
                 Directory.Delete(root, true);
-            }
-            catch (IOException)
-            {
-                // a viewer thread of the test still writes its log there
             }
         }
 

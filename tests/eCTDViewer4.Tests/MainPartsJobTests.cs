@@ -17,6 +17,7 @@ namespace eCTDViewer4.Tests
 
         public void Dispose()
         {
+            ViewerProcess.EndAll();
             Directory.Delete(root, true);
         }
 

@@ -32,14 +32,12 @@ namespace eCTDViewer4.Tests
 
         public void Dispose()
         {
+            string cache = viewer == null ? null : Path.Combine(viewer.Value("RiViewerApi", "cachePath"), Path.GetFileName(app));
+            ViewerProcess.EndAll();
             server.Stop();
-            if (viewer != null)
+            if (cache != null && Directory.Exists(cache))
             {
-                string cache = Path.Combine(viewer.Value("RiViewerApi", "cachePath"), Path.GetFileName(app));
-                if (Directory.Exists(cache))
-                {
-                    Directory.Delete(cache, true);
-                }
+                Directory.Delete(cache, true);
             }
             Directory.Delete(root, true);
         }

@@ -150,6 +150,7 @@ namespace eCTDViewer4.Tests
         /// </summary>
         private void Act(Action step)
         {
+            WaitForLoading();
             Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray();
             var done = new ManualResetEvent(false);
             window.BeginInvoke((Action)(() =>

@@ -131,6 +131,7 @@ namespace eCTDViewer4.Tests
 
         private string[][] Watch(Action action, string[] answers)
         {
+            WaitForLoading();
             var done = new ManualResetEvent(false);
             window.BeginInvoke(new Action(() =>
             {

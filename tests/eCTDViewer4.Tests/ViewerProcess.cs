@@ -18,28 +18,103 @@ namespace eCTDViewer4.Tests
     /// that thread records each modal dialog the viewer shows and, when it still waits for the user after
     /// five seconds, closes it, with its Cancel button where it has one. tests/run.sh runs the runner
     /// from the test folder, which holds the viewer's data: the viewer reads it beside
-    /// Application.StartupPath, the runner's folder.
+    /// Application.StartupPath, the runner's folder. Each test class ends the viewers its test started
+    /// (EndAll in its Dispose), so no viewer outlives its test.
     /// </summary>
     public sealed partial class ViewerProcess : MarshalByRefObject
     {
         private readonly List<string> dialogs = new List<string>();
         private readonly List<string> errors = new List<string>();
+        private static readonly List<ViewerProcess> started = new List<ViewerProcess>();
         private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
         private Form window;
+        private Thread ui;
 
         public static ViewerProcess Start(params string[] args)
         {
-            AppDomain domain = AppDomain.CreateDomain("viewer", null, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/", null, false);
-            var viewer = (ViewerProcess)domain.CreateInstanceAndUnwrap(typeof(ViewerProcess).Assembly.FullName, typeof(ViewerProcess).FullName);
+            ViewerProcess viewer = Create();
             viewer.Run(args);
             return viewer;
         }
+
+        /// <summary>A viewer in an application domain of its own, not yet started.</summary>
+        private static ViewerProcess Create()
+        {
+            AppDomain domain = AppDomain.CreateDomain("viewer", null, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/", null, false);
+            var viewer = (ViewerProcess)domain.CreateInstanceAndUnwrap(typeof(ViewerProcess).Assembly.FullName, typeof(ViewerProcess).FullName);
+            lock (started) started.Add(viewer);
+            return viewer;
+        }
+
+        /// <summary>
+        /// Ends every viewer started so far (Exit). Their domains stay loaded: an unload would stop
+        /// their threads wherever they are, and the viewer also works its controls from pool threads,
+        /// where a stop inside a call into X leaves the display locked or the process crashed.
+        /// </summary>
+        public static void EndAll()
+        {
+            ViewerProcess[] viewers;
+            lock (started)
+            {
+                viewers = started.ToArray();
+                started.Clear();
+            }
+            foreach (ViewerProcess viewer in viewers)
+            {
+                viewer.Exit();
+            }
+        }
+
+        /// <summary>
+        /// Ends the viewer's UI thread on that thread: Application.ExitThread disposes its forms
+        /// (closing them would end the process) and posts the quit message. Mono posts it to the
+        /// loop's main form, whose window may be gone already (it drops the message then, as when
+        /// a modal dialog's loop was the one left), so a quit message goes to a control of the
+        /// harness too, each second until Application.Run has returned. Then the viewer's other
+        /// long-lived parts stop: a progress window still open ends as the viewer ends it, and the
+        /// log writer thread and the review link's keep-alive timer are stopped.
+        /// </summary>
+        public void Exit()
+        {
+            Control control = On(() =>
+            {
+                var c = new Control();
+                c.CreateControl();
+                return c;
+            });
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
+                .GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            for (int i = 0; i < 60; i++)
+            {
+                control.BeginInvoke(new Action(() =>
+                {
+                    Application.ExitThread();
+                    post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero }); // WM_QUIT
+                }));
+                if (ui.Join(1000))
+                {
+                    break;
+                }
+            }
+            if (ui.IsAlive)
+            {
+                throw new TimeoutException("the viewer's UI thread did not end in a minute");
+            }
+            Type loading = typeof(Main).Assembly.GetType("eCTDViewer4.DBCommon.ShowLoadingApi");
+            loading.GetMethod("SetShowLoadingEnd").Invoke(null, null);
+            WaitFor(() => (bool)Static(loading, "isShowing") ? null : "");
+            ((Thread)Static(typeof(DBLog), "logThread"))?.Abort();
+            ((System.Timers.Timer)Static(typeof(Main).Assembly.GetType("eCTDViewer4.DBBusiness.RiViewerApi"), "aliveTimer"))?.Dispose();
+        }
+
+        private static object Static(Type type, string field) => type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         public override object InitializeLifetimeService() => null;
 
         public void Run(string[] args)
         {
-            Thread ui = new Thread(() =>
+            ui = new Thread(() =>
             {
                 Application.ThreadException += (s, e) => Error(e.Exception.ToString());
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -187,12 +262,24 @@ namespace eCTDViewer4.Tests
         }
 
         /// <summary>
-        /// Runs f on the viewer's UI thread and waits for it. Mono can leave a UI thread asleep with
-        /// a posted call still queued (or the caller never told that the call ended), so the wait is
-        /// on an event of its own, and every second an empty call wakes the thread again.
+        /// Waits, as a user does, until the viewer's progress window (Loading) has closed itself. It
+        /// runs a message loop of its own on another thread, and under Mono a scroll on the UI thread
+        /// meanwhile can wait for ever for an X event that the other loop has taken.
+        /// </summary>
+        private static void WaitForLoading()
+        {
+            WaitFor(() => Application.OpenForms.OfType<Loading>().Any() ? null : "");
+        }
+
+        /// <summary>
+        /// Runs f on the viewer's UI thread, once no progress window is open, and waits for it. Mono
+        /// can leave a UI thread asleep with a posted call still queued (or the caller never told
+        /// that the call ended), so the wait is on an event of its own, and every second an empty
+        /// call wakes the thread again.
         /// </summary>
         private T On<T>(Func<T> f)
         {
+            WaitForLoading();
             T result = default(T);
             Exception error = null;
             var done = new ManualResetEvent(false);

@@ -15,6 +15,7 @@ namespace eCTDViewer4.Tests
 
         public void Dispose()
         {
+            ViewerProcess.EndAll();
             if (Directory.Exists(root))
             {
                 Directory.Delete(root, true);
