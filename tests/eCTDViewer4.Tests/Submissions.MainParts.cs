@@ -21,11 +21,11 @@ namespace eCTDViewer4.Tests
 <submission-unit type=""initial""/><applicant>Acme</applicant><agency code=""{agency}""/><procedure type=""national""/><invented-name>{product}</invented-name>
 <inn>acetylsalicylic acid</inn><sequence>{seq}</sequence><submission-description>Initial</submission-description></envelope>";
 
-        private static void WriteEuSequence(string folder, string seq, string envelopes)
+        private static void WriteEuSequence(string folder, string seq, string envelopes, string m1 = "")
         {
             Write(folder, "m2/qos.pdf", "%PDF-1.4 " + seq);
             Write(folder, "m1/eu/eu-regional.xml", $@"<eu:eu-backbone xmlns:eu=""http://europa.eu.int"" xmlns:xlink=""http://www.w3c.org/1999/xlink"" dtd-version=""3.0.1"">
-<eu-envelope>{envelopes}</eu-envelope><m1-eu/></eu:eu-backbone>");
+<eu-envelope>{envelopes}</eu-envelope><m1-eu>{m1}</m1-eu></eu:eu-backbone>");
             Write(folder, "index.xml", $@"<ectd:ectd xmlns:ectd=""http://www.ich.org/ectd"" xmlns:xlink=""http://www.w3c.org/1999/xlink"">
 <m1-administrative-information-and-prescribing-information>{Leaf(folder, "m1" + seq, "m1/eu/eu-regional.xml", "M1")}</m1-administrative-information-and-prescribing-information>
 <m2-common-technical-document-summaries><m2-3-quality-overall-summary>{Leaf(folder, "q" + seq, "m2/qos.pdf", "QOS " + seq)}</m2-3-quality-overall-summary></m2-common-technical-document-summaries></ectd:ectd>");
