@@ -30,16 +30,16 @@ namespace eCTDConvert.Tests
 
         /// <summary>
         /// One v3.2.2 sequence: an m2 leaf (replacing leaf a1 of 0000 in 0001) and the US regional
-        /// M1 XML with a cover letter.
+        /// M1 XML with a cover letter; subType, if given, is the sequence number's attributes.
         /// </summary>
-        private void WriteV3Sequence(string seq, string m2Leaf)
+        private void WriteV3Sequence(string seq, string m2Leaf, string subType = "")
         {
             Write($"app/{seq}/index.xml", $@"<ectd:ectd xmlns:ectd=""http://www.ich.org/ectd"" xmlns:xlink=""{Xlink}"">
 <m1-administrative-information-and-prescribing-information><leaf ID=""m1"" operation=""new"" xlink:href=""m1/us/us-regional.xml""><title>M1</title></leaf></m1-administrative-information-and-prescribing-information>
 <m2-common-technical-document-summaries><m2-3-quality-overall-summary>{m2Leaf}</m2-3-quality-overall-summary></m2-common-technical-document-summaries></ectd:ectd>");
             Write($"app/{seq}/m1/us/us-regional.xml", $@"<fda-regional:fda-regional xmlns:fda-regional=""http://www.ich.org/fda"" xmlns:xlink=""{Xlink}"" dtd-version=""3.3"">
 <admin><applicant-info><company-name>Acme</company-name></applicant-info><application-set><application><application-information><application-number application-type=""nda"">123456</application-number></application-information>
-<submission-information><submission-id submission-type=""original-application"">{seq}</submission-id><sequence-number>{seq}</sequence-number></submission-information></application></application-set></admin>
+<submission-information><submission-id submission-type=""original-application"">{seq}</submission-id><sequence-number{subType}>{seq}</sequence-number></submission-information></application></application-set></admin>
 <m1-regional><m1-2-cover-letters><leaf ID=""c1"" operation=""new"" xlink:href=""cover.pdf""><title>Cover</title></leaf></m1-2-cover-letters></m1-regional></fda-regional:fda-regional>");
         }
 
@@ -108,6 +108,28 @@ namespace eCTDConvert.Tests
             XElement study = XElement.Load(Path.Combine(root, "app/0000/submissionunit.xml")).Descendants(Hl7 + "keywordDefinition").Single();
             Assert.Equal("ich_keyword_type_8", (string)study.Element(Hl7 + "code").Attribute("code"));
             Assert.Equal("S1_$BA study", (string)study.Descendants(Hl7 + "item").First().Attribute("code"));
+        }
+
+        /// <summary>
+        /// The unit takes the v4.0 code of the sequence's submission-sub-type, or the original unit
+        /// type where the sequence number names none, with its code system; the submission and the
+        /// application take the codes of their types.
+        /// </summary>
+        [Theory]
+        [InlineData(@" submission-sub-type=""amendment""", "us_submission_unit_type_2")]
+        [InlineData("", "us_submission_unit_type_1")]
+        public void ConvertToV4WritesTheCodesOfAUsApplication(string subType, string unitType)
+        {
+            WriteV3Sequence("0000", @"<leaf ID=""a1"" operation=""new"" xlink:href=""m2/qos.pdf""><title>QOS</title></leaf>", subType);
+
+            Assert.Equal(1, VersionConverter.ConvertToV4(Path.Combine(root, "app")));
+
+            XElement unit = XElement.Load(Path.Combine(root, "app/0000/submissionunit.xml")).Descendants(Hl7 + "submissionUnit").Single();
+            XElement submission = unit.Element(Hl7 + "componentOf1").Element(Hl7 + "submission");
+            string[] code(XElement e) => new[] { (string)e.Element(Hl7 + "code").Attribute("code"), (string)e.Element(Hl7 + "code").Attribute("codeSystem") };
+            Assert.Equal(new[] { unitType, "2.16.840.1.113883.3.989.5.1.2.2.1.4" }, code(unit));
+            Assert.Equal(new[] { "us_submission_type_1", "2.16.840.1.113883.3.989.5.1.2.2.1.3" }, code(submission));
+            Assert.Equal(new[] { "us_application_type_1", "2.16.840.1.113883.3.989.5.1.2.2.1.2" }, code(submission.Element(Hl7 + "componentOf").Element(Hl7 + "application")));
         }
 
         /// <summary>

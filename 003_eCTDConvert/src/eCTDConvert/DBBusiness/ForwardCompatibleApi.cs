@@ -1603,10 +1603,11 @@ namespace eCTDConvert.DBBusiness
         /// <summary>
         /// Reads US metadata. The first value stored under a key wins. A SubmissionType value that
         /// is really a unit type is stored as SubmissionUnitType, and the missing partner key gets
-        /// a fixed default. When the version flag matches the application rule, it also reads every
-        /// application node. One primary application is chosen, its metadata and references are
-        /// copied to the backbone, and it is removed from dic_application. What remains there is
-        /// the list of other applications that ReadLeaf adds as submission references.
+        /// a fixed default, which a non-empty SubmissionUnitType read later replaces. When the
+        /// version flag matches the application rule, it also reads every application node. One
+        /// primary application is chosen, its metadata and references are copied to the backbone,
+        /// and it is removed from dic_application. What remains there is the list of other
+        /// applications that ReadLeaf adds as submission references.
         /// </summary>
         public static void ReadMetadata_US(XmlDocument xmlRegion, XmlNamespaceManager nsMgr, DATA_backbone backbone)
         {
@@ -1651,11 +1652,11 @@ namespace eCTDConvert.DBBusiness
                                 }
                             }
                         }
-                        // The key may have been changed above, so an earlier SubmissionUnitType
-                        // default stops this value from being stored under that key.
-                        if (!backbone.metadata.dic_metadata.ContainsKey(key))
+                        // The key may have been changed above. A sequence's own non-empty unit
+                        // type replaces the default that its submission type set above.
+                        if (!backbone.metadata.dic_metadata.ContainsKey(key) || (entry.Key == "SubmissionUnitType" && value != ""))
                         {
-                            backbone.metadata.dic_metadata.Add(key, value);
+                            backbone.metadata.dic_metadata[key] = value;
                         }
                     }
                 }
