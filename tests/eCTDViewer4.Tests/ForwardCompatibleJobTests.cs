@@ -16,6 +16,7 @@ namespace eCTDViewer4.Tests
 
         public void Dispose()
         {
+            ViewerProcess.EndAll();
             Directory.Delete(root, true);
         }
 
