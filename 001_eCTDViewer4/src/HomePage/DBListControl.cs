@@ -275,11 +275,13 @@ namespace eCTDViewer4.HomePage
         {
             // A pool thread is used only to wait for the window handle. All list work is
             // marshalled back with Invoke, so ShowList may be called from scan threads or before
-            // the control is shown.
+            // the control is shown. The wait lasts until Invoke would marshal too: a handle that
+            // is still being created can already show as created, and Invoke then ran the list
+            // work on this pool thread, beside the UI thread creating the control.
             Task.Run(() =>
             {
                 //pl_list线程没有在UI线程创建的句柄，所以不能用pl_list.Invoke
-                while (!IsHandleCreated)
+                while (!IsHandleCreated || !InvokeRequired)
                 {
                     System.Threading.Thread.Sleep(10);
                 }
