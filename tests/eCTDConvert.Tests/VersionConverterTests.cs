@@ -30,16 +30,17 @@ namespace eCTDConvert.Tests
 
         /// <summary>
         /// One v3.2.2 sequence: an m2 leaf (replacing leaf a1 of 0000 in 0001) and the US regional
-        /// M1 XML with a cover letter; subType, if given, is the sequence number's attributes.
+        /// M1 XML with a cover letter; subType, if given, is the sequence number's attributes, and
+        /// contacts the applicant contacts.
         /// </summary>
-        private void WriteV3Sequence(string seq, string m2Leaf, string subType = "")
+        private void WriteV3Sequence(string seq, string m2Leaf, string subType = "", string contacts = "")
         {
             Write($"app/{seq}/index.xml", $@"<ectd:ectd xmlns:ectd=""http://www.ich.org/ectd"" xmlns:xlink=""{Xlink}"">
 <m1-administrative-information-and-prescribing-information><leaf ID=""m1"" operation=""new"" xlink:href=""m1/us/us-regional.xml""><title>M1</title></leaf></m1-administrative-information-and-prescribing-information>
 <m2-common-technical-document-summaries><m2-3-quality-overall-summary>{m2Leaf}</m2-3-quality-overall-summary></m2-common-technical-document-summaries></ectd:ectd>");
             Write($"app/{seq}/m1/us/us-regional.xml", $@"<fda-regional:fda-regional xmlns:fda-regional=""http://www.ich.org/fda"" xmlns:xlink=""{Xlink}"" dtd-version=""3.3"">
-<admin><applicant-info><company-name>Acme</company-name></applicant-info><application-set><application><application-information><application-number application-type=""nda"">123456</application-number></application-information>
-<submission-information><submission-id submission-type=""original-application"">{seq}</submission-id><sequence-number{subType}>{seq}</sequence-number></submission-information></application></application-set></admin>
+<admin><applicant-info><company-name>Acme</company-name>{contacts}</applicant-info><application-set><application><application-information><application-number application-type=""fdaat1"">123456</application-number></application-information>
+<submission-information><submission-id submission-type=""fdast1"">{seq}</submission-id><sequence-number{subType}>{seq}</sequence-number></submission-information></application></application-set></admin>
 <m1-regional><m1-2-cover-letters><leaf ID=""c1"" operation=""new"" xlink:href=""cover.pdf""><title>Cover</title></leaf></m1-2-cover-letters></m1-regional></fda-regional:fda-regional>");
         }
 
@@ -116,7 +117,7 @@ namespace eCTDConvert.Tests
         /// application take the codes of their types.
         /// </summary>
         [Theory]
-        [InlineData(@" submission-sub-type=""amendment""", "us_submission_unit_type_2")]
+        [InlineData(@" submission-sub-type=""fdasst4""", "us_submission_unit_type_2")]
         [InlineData("", "us_submission_unit_type_1")]
         public void ConvertToV4WritesTheCodesOfAUsApplication(string subType, string unitType)
         {
@@ -130,6 +131,33 @@ namespace eCTDConvert.Tests
             Assert.Equal(new[] { unitType, "2.16.840.1.113883.3.989.5.1.2.2.1.4" }, code(unit));
             Assert.Equal(new[] { "us_submission_type_1", "2.16.840.1.113883.3.989.5.1.2.2.1.3" }, code(submission));
             Assert.Equal(new[] { "us_application_type_1", "2.16.840.1.113883.3.989.5.1.2.2.1.2" }, code(submission.Element(Hl7 + "componentOf").Element(Hl7 + "application")));
+        }
+
+        /// <summary>
+        /// FDA's coded values of the US admin (application, submission and sub-type, contact and
+        /// telephone types) go to v4.0 codes, the telephone as a telephone, and come back unchanged.
+        /// </summary>
+        [Fact]
+        public void UsAdminValuesKeepTheirCodesBothWays()
+        {
+            WriteV3Sequence("0000", @"<leaf ID=""a1"" operation=""new"" xlink:href=""m2/qos.pdf""><title>QOS</title></leaf>", @" submission-sub-type=""fdasst1""",
+                @"<applicant-contacts><applicant-contact><applicant-contact-name applicant-contact-type=""fdaact1"">Jane Doe</applicant-contact-name><telephones><telephone telephone-number-type=""fdatnt1"">+1 555 0100</telephone></telephones></applicant-contact></applicant-contacts>");
+            string regionalPath = Path.Combine(root, "app/0000/m1/us/us-regional.xml");
+
+            Assert.Equal(1, VersionConverter.ConvertToV4(Path.Combine(root, "app")));
+
+            XElement telecom = XElement.Load(Path.Combine(root, "app/0000/submissionunit.xml")).Descendants(Hl7 + "telecom").Single().Element(Hl7 + "item");
+            Assert.Equal(new[] { "tel:+1 555 0100", "WP" }, new[] { (string)telecom.Attribute("value"), (string)telecom.Attribute("use") });
+
+            File.Delete(Path.Combine(root, "app/0000/index.xml"));
+            File.Delete(regionalPath);
+            Assert.Equal(1, VersionConverter.ConvertToV3(Path.Combine(root, "app")));
+
+            XElement regional = XElement.Load(regionalPath);
+            string attr(string element, string name) => (string)regional.Descendants(element).Single().Attribute(name);
+            Assert.Equal(new[] { "fdaat1", "fdast1", "fdasst1", "fdaact1", "fdatnt1" }, new[] { attr("application-number", "application-type"), attr("submission-id", "submission-type"),
+                attr("sequence-number", "submission-sub-type"), attr("applicant-contact-name", "applicant-contact-type"), attr("telephone", "telephone-number-type") });
+            Assert.Equal("+1 555 0100", (string)regional.Descendants("telephone").Single());
         }
 
         /// <summary>

@@ -65,8 +65,8 @@ namespace eCTDViewer4.Tests
         private static void WriteSequence(string folder, string seq, string m23, string modules, string contacts = "")
         {
             Write(folder, "m1/us/us-regional.xml", $@"<fda-regional:fda-regional xmlns:fda-regional=""http://www.ich.org/fda"" xmlns:xlink=""http://www.w3c.org/1999/xlink"" dtd-version=""3.3"">
-<admin><applicant-info><company-name>Acme</company-name>{contacts}</applicant-info><application-set><application><application-information><application-number application-type=""nda"">123456</application-number></application-information>
-<submission-information><submission-id submission-type=""original-application"">0000</submission-id><sequence-number>{seq}</sequence-number></submission-information></application></application-set></admin>
+<admin><applicant-info><company-name>Acme</company-name>{contacts}</applicant-info><application-set><application><application-information><application-number application-type=""fdaat1"">123456</application-number></application-information>
+<submission-information><submission-id submission-type=""fdast1"">0000</submission-id><sequence-number>{seq}</sequence-number></submission-information></application></application-set></admin>
 <m1-regional><m1-2-cover-letters>{Leaf(Path.Combine(folder, "m1/us"), "c" + seq, "cover.pdf", "Cover")}</m1-2-cover-letters></m1-regional></fda-regional:fda-regional>");
             Write(folder, "index.xml", $@"<ectd:ectd xmlns:ectd=""http://www.ich.org/ectd"" xmlns:xlink=""http://www.w3c.org/1999/xlink"">
 <m1-administrative-information-and-prescribing-information>{Leaf(folder, "m1", "m1/us/us-regional.xml", "M1")}</m1-administrative-information-and-prescribing-information>

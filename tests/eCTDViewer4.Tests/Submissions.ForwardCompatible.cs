@@ -26,7 +26,7 @@ namespace eCTDViewer4.Tests
             string folder = Path.Combine(root, "0000");
             WriteDocuments(folder);
             WriteSequence(folder, "0000", Leaf(folder, "a1", "m2/qos.pdf", "QOS"), "", @"<applicant-contacts><applicant-contact>
-<applicant-contact-name applicant-contact-type=""regulatory"">Jane Doe</applicant-contact-name><telephones><telephone telephone-number-type=""business"">+1-555-0100</telephone></telephones>
+<applicant-contact-name applicant-contact-type=""fdaact1"">Jane Doe</applicant-contact-name><telephones><telephone telephone-number-type=""fdatnt1"">+1-555-0100</telephone></telephones>
 <emails><email>jane@acme.example</email></emails></applicant-contact></applicant-contacts>");
             return root;
         }

@@ -31,10 +31,10 @@ namespace eCTDViewer4.Tests
                 $@"<component><document><id root=""{id}""/><title value=""{title}""/><text integrityCheckAlgorithm=""SHA256"" mediaType=""application/pdf""><reference value=""{href}""/></text></document></component>";
             Write(folder, "submissionunit.xml", $@"<PORP_IN000001UV xmlns=""urn:hl7-org:v3"">
 <receiver><device><id><item root=""2.16.840.1.113883.3.989.5.1.2.2.1.18"" identifierName=""US Regional 1.0""/></id></device></receiver>
-<controlActProcess><subject><submissionUnit><id root=""u{seq}""/><code code=""original"" codeSystem=""{cs}""/><title value=""Original""/><statusCode code=""active""/>
+<controlActProcess><subject><submissionUnit><id root=""u{seq}""/><code code=""fdasst1"" codeSystem=""{cs}""/><title value=""Original""/><statusCode code=""active""/>
 {cou("c1", "us_1.2", "d1")}{cou("c2", "ich_2.3", "d2")}
-<componentOf1><sequenceNumber value=""{seq}""/><submission><id><item root=""s{seq}""/></id><code code=""original-application"" codeSystem=""{cs}""/>
-<componentOf><application><id><item root=""2.16.840.1.113883.3.989.5.1.2.2.1.18"" extension=""123456""/></id><code code=""nda"" codeSystem=""{cs}""/>
+<componentOf1><sequenceNumber value=""{seq}""/><submission><id><item root=""s{seq}""/></id><code code=""fdast1"" codeSystem=""{cs}""/>
+<componentOf><application><id><item root=""2.16.840.1.113883.3.989.5.1.2.2.1.18"" extension=""123456""/></id><code code=""fdaat1"" codeSystem=""{cs}""/>
 {doc("d1", "Cover", "m1/us/cover.pdf")}{doc("d2", "QOS", "m2/qos.pdf")}
 </application></componentOf></submission></componentOf1></submissionUnit></subject></controlActProcess></PORP_IN000001UV>");
             WriteDocuments(folder);
@@ -48,8 +48,8 @@ namespace eCTDViewer4.Tests
 <m1-administrative-information-and-prescribing-information><leaf ID=""m1"" operation=""new"" xlink:href=""m1/us/us-regional.xml""><title>M1</title></leaf></m1-administrative-information-and-prescribing-information>
 <m2-common-technical-document-summaries><m2-3-quality-overall-summary><leaf ID=""a1"" operation=""new"" xlink:href=""m2/qos.pdf""><title>QOS</title></leaf></m2-3-quality-overall-summary></m2-common-technical-document-summaries></ectd:ectd>");
             Write(folder, "m1/us/us-regional.xml", $@"<fda-regional:fda-regional xmlns:fda-regional=""http://www.ich.org/fda"" xmlns:xlink=""{xlink}"" dtd-version=""3.3"">
-<admin><applicant-info><company-name>Acme</company-name></applicant-info><application-set><application><application-information><application-number application-type=""nda"">123456</application-number></application-information>
-<submission-information><submission-id submission-type=""original-application"">0000</submission-id><sequence-number>0000</sequence-number></submission-information></application></application-set></admin>
+<admin><applicant-info><company-name>Acme</company-name></applicant-info><application-set><application><application-information><application-number application-type=""fdaat1"">123456</application-number></application-information>
+<submission-information><submission-id submission-type=""fdast1"">0000</submission-id><sequence-number>0000</sequence-number></submission-information></application></application-set></admin>
 <m1-regional><m1-2-cover-letters><leaf ID=""c1"" operation=""new"" xlink:href=""cover.pdf""><title>Cover</title></leaf></m1-2-cover-letters></m1-regional></fda-regional:fda-regional>");
             WriteDocuments(folder);
             return folder;
