@@ -43,12 +43,12 @@ namespace eCTDViewer4.Tests
 
         private static void Unit(string folder, string seq, string cous, string docs)
         {
-            const string cs = "2.16.840.1.113883.9999.2";
+            const string us = "2.16.840.1.113883.3.989.5.1.2.2.1.";
             Write(folder, seq + "/submissionunit.xml", $@"<PORP_IN000001UV xmlns=""urn:hl7-org:v3"">
 <receiver><device><id><item root=""2.16.840.1.113883.3.989.5.1.2.2.1.18"" identifierName=""US Regional 1.0""/></id></device></receiver>
-<controlActProcess><subject><submissionUnit><id root=""u{seq}""/><code code=""fdasst1"" codeSystem=""{cs}""/><title value=""Unit {seq}""/><statusCode code=""active""/>{cous}
-<componentOf1><sequenceNumber value=""{seq}""/><submission><id><item root=""s1""/></id><code code=""fdast1"" codeSystem=""{cs}""/>
-<componentOf><application><id><item root=""2.16.840.1.113883.3.989.5.1.2.2.1.18"" extension=""123456""/></id><code code=""fdaat1"" codeSystem=""{cs}""/>{docs}
+<controlActProcess><subject><submissionUnit><id root=""u{seq}""/><code code=""us_submission_unit_type_1"" codeSystem=""{us}4""/><title value=""Unit {seq}""/><statusCode code=""active""/>{cous}
+<componentOf1><sequenceNumber value=""{seq}""/><submission><id><item root=""s1""/></id><code code=""us_submission_type_1"" codeSystem=""{us}3""/>
+<componentOf><application><id><item root=""2.16.840.1.113883.3.989.5.1.2.2.1.18"" extension=""123456""/></id><code code=""us_application_type_1"" codeSystem=""{us}2""/>{docs}
 </application></componentOf></submission></componentOf1></submissionUnit></subject></controlActProcess></PORP_IN000001UV>");
         }
 

@@ -55,6 +55,8 @@ namespace eCTDViewer4.Tests
             string[] toc = viewer.Open(Submissions.WriteV4(Path.Combine(root, "v4"), "1"), "us");
 
             Assert.Equal(new[] { "NDA 123456", "  1 <Original>", "    Envelope" }, toc.Take(3));
+            Assert.Equal(new[] { "      Application Type: New Drug Application (NDA)", "      Submission Type: Original Application", "      Submission Unit Type: Original" },
+                toc.Where(t => t.Contains(" Type: ")));
             Assert.Equal(new[]
             {
                 "    Regional Administrative Information", "      Cover Letters", "        Cover <1/Original>",
@@ -62,6 +64,23 @@ namespace eCTDViewer4.Tests
             }, Headings(toc));
             Assert.Equal("Home hidden", viewer.Window);
             Assert.NotNull(viewer.Text("mainForm"));
+            Assert.Empty(viewer.Errors);
+        }
+
+        /// <summary>
+        /// An EU v4.0 unit, its codes under the EU code systems, shows its country and its submission
+        /// and unit types by name.
+        /// </summary>
+        [Fact]
+        public void OpensEuV4UnitWithItsCountryAndTypesByName()
+        {
+            ViewerProcess viewer = ViewerProcess.Start();
+
+            string[] toc = viewer.Open(Submissions.WriteV4Eu(Path.Combine(root, "eu")), "eu");
+
+            Assert.Contains("      Submission Type: Initial Marketing Authorisation Application", toc);
+            Assert.Equal(new[] { "    Administrative Information", "      Cover Letter", "        Common", "          Cover letter <0000/Initial>" },
+                toc.SkipWhile(t => t != "    Administrative Information"));
             Assert.Empty(viewer.Errors);
         }
 
