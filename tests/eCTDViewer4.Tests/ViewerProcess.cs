@@ -264,22 +264,11 @@ namespace eCTDViewer4.Tests
         /// <summary>
         /// Waits, as a user does, until the viewer's progress window (Loading) has closed itself. It
         /// runs a message loop of its own on another thread, and under Mono a scroll on the UI thread
-        /// meanwhile can wait for ever for an X event that the other loop has taken. The progress
-        /// window's own loop can likewise sleep with the window's close call still queued (the UI
-        /// thread took its wake-up), so each second an empty call wakes that loop again.
+        /// meanwhile can wait for ever for an X event that the other loop has taken.
         /// </summary>
         private static void WaitForLoading()
         {
-            int probes = 0;
-            WaitFor(() =>
-            {
-                Loading[] open = Application.OpenForms.OfType<Loading>().ToArray();
-                if (++probes % 10 == 0)
-                {
-                    Array.ForEach(open, l => l.BeginInvoke(new Action(() => { })));
-                }
-                return open.Length > 0 ? null : "";
-            });
+            WaitFor(() => Application.OpenForms.OfType<Loading>().Any() ? null : "");
         }
 
         /// <summary>

@@ -105,7 +105,20 @@ namespace eCTDViewer4.DBCommon
             {
                 try
                 {
-                    Application.Run(new Loading());
+                    // Mono's X11 driver can throw out of this thread's message loop while the UI
+                    // thread draws; the loop is entered again until the form has closed itself.
+                    Loading form = new Loading();
+                    do
+                    {
+                        try
+                        {
+                            Application.Run(form);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    while (!form.IsDisposed);
                 }
                 catch
                 {
