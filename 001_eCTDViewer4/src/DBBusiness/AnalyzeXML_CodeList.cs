@@ -232,13 +232,12 @@ namespace eCTDViewer4.DBBusiness
                                             {
                                                 string oldVersionUri = ECTDInfo.all_CodeListNoCodeSystem[code].VersionUri;
                                                 // An existing entry is replaced when the new URI
-                                                // sorts after the stored one by string comparison,
-                                                // or whenever the two URIs differ in length. For
-                                                // example, stored "1.2" and new "1.3" replaces, and
-                                                // stored "1.3" and new "1.2" keeps. Between "1.9"
-                                                // and "1.10", the length rule means whichever is
-                                                // read last wins.
-                                                if (string.Compare(info.CanonicalVersionUri, oldVersionUri) > 0||(oldVersionUri.Length!= info.CanonicalVersionUri.Length)) {
+                                                // is longer than the stored one, or has the same
+                                                // length and sorts after it by string comparison.
+                                                // For example, stored "1.2" and new "1.3" replaces,
+                                                // and stored "1.3" and new "1.2" keeps. Between
+                                                // "1.9" and "1.10", the longer "1.10" wins.
+                                                if (info.CanonicalVersionUri.Length > oldVersionUri.Length || (oldVersionUri.Length == info.CanonicalVersionUri.Length && string.Compare(info.CanonicalVersionUri, oldVersionUri) > 0)) {
                                                     ECTDInfo.all_CodeListNoCodeSystem[code].VersionUri = info.CanonicalVersionUri;
                                                     ECTDInfo.all_CodeListNoCodeSystem[code].list = list_row;
                                                     ECTDInfo.all_CodeListNoCodeSystem[code].ShortName = info.ShortName;
