@@ -27,6 +27,7 @@ namespace eCTDViewer4.DBBusiness
         public static string appListPath = ECTDSettings.appDataPath+ @"\AppList";
         static string catalogXml= appListPath+@"\AppCatalog.xml";
         public static List<AutoDiscover> catalogList = new List<AutoDiscover>();
+        static readonly object catalogLock = new object();
         public static List<AutoDiscover> refreshList = new List<AutoDiscover>();
         /// <summary>
         /// Keyed by AutoDiscover.name. RefreshCheck refreshes only catalogs that have a page here.
@@ -126,11 +127,16 @@ namespace eCTDViewer4.DBBusiness
         {
             try
             {
-                if (catalogList.Count > 0)
+                List<AutoDiscover> catalogs;
+                lock (catalogLock)
                 {
-                    for (int i = 0; i < catalogList.Count; i++)
+                    catalogs = new List<AutoDiscover>(catalogList);
+                }
+                if (catalogs.Count > 0)
+                {
+                    for (int i = 0; i < catalogs.Count; i++)
                     {
-                        AutoDiscover catalog = catalogList[i];
+                        AutoDiscover catalog = catalogs[i];
                         // A folder is refreshed when the global setting is on or when it was
                         // queued in refreshList. Contains matches by reference, because
                         // AutoDiscover doesn't override Equals.
@@ -167,16 +173,25 @@ namespace eCTDViewer4.DBBusiness
         /// </summary>
         public static void SaveAutoAppList()
         {
-            XmlSerialize.WriteDataToFile(catalogXml, catalogList);
+            lock (catalogLock)
+            {
+                XmlSerialize.WriteDataToFile(catalogXml, catalogList);
+            }
         }
 
         public static void DelAutoList(AutoDiscover discover)
         {
             try
             {
-                // The name is recorded before the file delete, so it stays in delCatalogList even
-                // if the delete throws. The empty catch swallows that error.
+                // The name is recorded and the catalog removed and saved before the file delete,
+                // so a delete that throws leaves only the list file behind. The catch logs that
+                // error.
                 delCatalogList.Add(discover.name);
+                lock (catalogLock)
+                {
+                    catalogList.Remove(discover);
+                }
+                SaveAutoAppList();
                 // If saveName was empty, GetSaveName creates a new GUID here, so no matching file
                 // exists and nothing is deleted.
                 string delPath = CommonApi.ChangePathFormat(appListPath + @"\" + discover.GetSaveName() + ".xml");
@@ -184,10 +199,11 @@ namespace eCTDViewer4.DBBusiness
                 {
                     File.Delete(delPath);
                 }
-                catalogList.Remove(discover);
-                SaveAutoAppList();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, @"delete catalog [" + discover.name + "] error", ex.ToString());
+            }
         }
         public static void CreateAutoDiscover(string name, string path, bool isRefresh, bool findEAEU, bool findDeep, bool findReuse)
         {
@@ -205,7 +221,10 @@ namespace eCTDViewer4.DBBusiness
                 // Called only to assign the GUID, so the save name exists before the catalog is
                 // written and stays fixed once saved.
                 _auto.GetSaveName();
-                catalogList.Add(_auto);
+                lock (catalogLock)
+                {
+                    catalogList.Add(_auto);
+                }
                 _auto.refresh = isRefresh;
                 _auto.findReuse = findReuse;
                 _auto.findEAEU = findEAEU;
