@@ -273,6 +273,7 @@ namespace eCTDViewer4.DBBusiness
                                     // so Count becomes 3, differs from saveNum, and the cache is
                                     // saved.
                                     list_notReuseDOC = list_reused;
+                                    stopFind = false;
                                     foreach (string xmlPath in dic_appReuse[path])
                                     {
                                         // Each stored folder is scanned again from depth 0. A scan
@@ -291,7 +292,10 @@ namespace eCTDViewer4.DBBusiness
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "CheckDocumentReuse error", ex.ToString());
+            }
         }
 
         /// <summary>
