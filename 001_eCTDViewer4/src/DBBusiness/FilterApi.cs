@@ -465,7 +465,10 @@ namespace eCTDViewer4.DBBusiness
                 }
                 SaveFilter();
             }
-            catch { }
+            catch (Exception err)
+            {
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "set filter error", err.ToString());
+            }
         }
         /// <summary>
         /// save setting of filter
@@ -856,11 +859,11 @@ namespace eCTDViewer4.DBBusiness
                             {
                                 hasFilter = nodeTag.filterFalg;
                             }
-                            // The first passing cou ends the loop, which also skips any later
-                            // siblings of any type.
+                            // Once a cou passes, later cou siblings are not rechecked, but later
+                            // siblings of other types are still visited.
                             if (hasFilter)
                             {
-                                break;
+                                continue;
                             }
                         }
                         else
