@@ -1212,6 +1212,7 @@ namespace eCTDViewer4.DBBusiness
                     Uri uriReference = new Uri (fullpath);
                     Uri uriRelative = uriIndex.MakeRelativeUri(uriReference);
                     string relativeStr = Uri.UnescapeDataString(uriRelative.ToString());
+                    newReference = relativeStr;
                 }
                 newReference = newReference.Replace("\\","/");
             }
@@ -1432,7 +1433,7 @@ namespace eCTDViewer4.DBBusiness
                 if (File.Exists (backbone.path_region)) {
                     XmlDocument region_xml = CommonApi.GetXmlDocument (backbone.path_region);
                     if (region_xml != null) {
-                        string rootName = GetRootName(region_xml.DocumentElement.Name, lastBackBone.path_region);
+                        string rootName = GetRootName(region_xml.DocumentElement.Name, backbone.path_region);
                         backbone.regionName = CompatibilityViewApi.GetRegionByElementName(rootName);
                         //NEW 获取
                         if (ForwardCompatibleInfo.dic_regionRule.ContainsKey (rootName)) {
@@ -2098,7 +2099,7 @@ namespace eCTDViewer4.DBBusiness
             if (x_root != null) {
                 foreach (XElement child in x_root.Elements()) {
                     foreach (XElement child1 in child.Elements()) {
-                        allSTF.Add (GetXElAttribute(child1, "@value"));
+                        allSTF.Add (GetXElAttribute(child1, "#value"));
                     }
                 }
             }
