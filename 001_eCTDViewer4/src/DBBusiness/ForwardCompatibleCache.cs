@@ -444,13 +444,14 @@ namespace eCTDViewer4.DBBusiness
                 {
                     // Deletes the cache folder with everything in it. The in-memory lists stay as
                     // they are, so the next SaveCache writes them again. The message appears only
-                    // when nothing threw; errors are silently ignored.
+                    // when nothing threw; errors are logged.
                     Directory.Delete(cachePath, true);
                 }
                 CommonApi.ShowMessage(ECTDLanguages.GetShowInfo("msg.clearup.fw"), MBIcon.Information);
             }
-            catch
+            catch (Exception e)
             {
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "ForwardCompatibleCache ClearCacheFolder error", e.ToString());
             }
         }
     }
