@@ -467,10 +467,12 @@ namespace eCTDViewer4.DBBusiness
                     {
                         string key = GetAttrVaule(xSTF, "operation");
                         string code = GetAttrVaule(xSTF, "statusCode");
-                        // Plain Add with no ContainsKey check: a repeated operation, or a second
-                        // lifeCycle element or ReadRule run that repeats one, throws. The catch
-                        // logs it and the rest of this element's entries are not read.
-                        RULE_ICH.dic_lifecycle.Add(key, code);
+                        // A repeated operation, from this element, a second lifeCycle element or
+                        // another ReadRule run, keeps its first status code.
+                        if (!RULE_ICH.dic_lifecycle.ContainsKey(key))
+                        {
+                            RULE_ICH.dic_lifecycle.Add(key, code);
+                        }
                     }
                 }
             }
