@@ -761,7 +761,7 @@ namespace eCTDViewer4.DBBusiness
             if (IsStudyCode&&( this.groupInfo.value_code.Contains("fc_node_extension")||RegionType.IsShowStudyNodeExtension(ECTDSettings.region)))
             {
                 this.HasStudyNodeExtension = true;
-                if (!ECTDInfo.all_studyNodeExtension.ContainsKey(this.GetGroupKey("", "tv_Sequence")))
+                if (!ECTDInfo.all_studyNodeExtension.ContainsKey(this.GetGroupKey("", "")))
                 {
                     ECTDInfo.all_studyNodeExtension.Add(this.GetGroupKey("", ""), this);
                 }
