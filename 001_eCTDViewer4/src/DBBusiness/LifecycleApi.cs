@@ -500,6 +500,10 @@ namespace eCTDViewer4.DBBusiness
                     if (list_allModifyId.Count != 0)
                     {
                         lst_newinfoValue = infoValue.Where(x => list_allModifyId.Contains(x.id)).ToList();
+                        if (lst_newinfoValue.Count == 0)
+                        {
+                            return;
+                        }
                     }
                     // Each kept cou records this chain's show key, so one cou can belong to
                     // several chains.
