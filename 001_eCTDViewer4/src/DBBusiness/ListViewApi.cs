@@ -157,6 +157,7 @@ namespace eCTDViewer4.DBBusiness
                 strForma.Trimming = StringTrimming.EllipsisCharacter;
                 strForma.FormatFlags = StringFormatFlags.NoWrap;
                 e.Graphics.DrawString(strInfo, e.Font, bruh, rect, strForma);
+                bruh_Hoder.Dispose(); bruh.Dispose(); strForma.Dispose();
             }
         }
 
@@ -237,6 +238,7 @@ namespace eCTDViewer4.DBBusiness
                                     highLightRect.Width = keyworkd_w + leftSzie;
                                     Brush bruh1 = new SolidBrush(Color.LightGreen);
                                     e.Graphics.FillRectangle(bruh1, highLightRect);
+                                    bruh1.Dispose();
                                 }
                             }
 
@@ -244,6 +246,7 @@ namespace eCTDViewer4.DBBusiness
                             // Drawn after the highlights so the text sits on top of the green
                             // boxes.
                             e.Graphics.DrawString(strInfo, listView.Font, bruh, rect, System.Drawing.StringFormat.GenericDefault);
+                            bruh.Dispose();
                         }
                         else
                         {
