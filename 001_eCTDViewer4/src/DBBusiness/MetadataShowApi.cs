@@ -1268,7 +1268,7 @@ namespace eCTDViewer4.DBBusiness
                             }
                             else
                             {
-                                TreeNode node_contactType = AddMetadataNodeByType(node_contacts, MetadataKeyValue.ContactType, node_contactType_key);
+                                TreeNode node_contactType = AddMetadataNodeByType(node_contacts, MetadataKeyValue.ContactType, node_contactType_key) ?? node_contacts;
                                 AddContact(node_contactType, kv.Value);
                                 dic_contactNode.Add(node_contactType_key, node_contactType);
                             }
