@@ -312,6 +312,7 @@ namespace eCTDViewer4.DBBusiness
             catch (Exception e)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "draw NeeS view error", e.ToString());
+                treeView.ResumeUpdate();
             }
         }
         public static void AddNeeSFolderNode(string path, string treeViewName, TreeNode tn_parent, TreeNode tn_Region, string sequence)
