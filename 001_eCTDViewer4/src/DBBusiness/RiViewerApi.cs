@@ -219,6 +219,7 @@ namespace eCTDViewer4.DBBusiness
             catch (Exception ex)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "HttpDownload error", ex.ToString());
+                File.Delete(filePath);
             }
             finally
             {
@@ -231,24 +232,28 @@ namespace eCTDViewer4.DBBusiness
         {
             try
             {
+                ServicePointManager.ServerCertificateValidationCallback -= RemoteCertificateValidate;
                 ServicePointManager.ServerCertificateValidationCallback += RemoteCertificateValidate;
                 HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
-                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-                Stream stream = response.GetResponseStream();
-                Stream outStream = new FileStream(path, FileMode.Create);
-                byte[] bs = new byte[1024];
-                int length = stream.Read(bs, 0, bs.Length);
-                while (length > 0)
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+                using (Stream stream = response.GetResponseStream())
+                using (Stream outStream = new FileStream(path, FileMode.Create))
                 {
-                    outStream.Write(bs, 0, length);
-                    length = stream.Read(bs, 0, bs.Length);
+                    byte[] bs = new byte[1024];
+                    int length = stream.Read(bs, 0, bs.Length);
+                    while (length > 0)
+                    {
+                        outStream.Write(bs, 0, length);
+                        length = stream.Read(bs, 0, bs.Length);
+                    }
+                    outStream.Close();
+                    stream.Close();
                 }
-                outStream.Close();
-                stream.Close();
             }
             catch (Exception ex)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "ReviewApi HttpDownloadFile error", ex.ToString());
+                File.Delete(path);
             }
         }
       
@@ -325,11 +330,13 @@ namespace eCTDViewer4.DBBusiness
                     if (!string.IsNullOrEmpty(applicationInfo.tocUrl))
                     {
                         SetTimer();
+                        bool tocDownloaded = true;
                         if (GetVersionApplication())
                         {
                             string localTocPath = cachePath + @"\" + applicationInfo.appFolderName + ".zip";
                             HttpDownload(applicationInfo.tocUrl, localTocPath);
-                            if (File.Exists(localTocPath))
+                            tocDownloaded = File.Exists(localTocPath);
+                            if (tocDownloaded)
                             {
                                 ExtractFolder(localTocPath, applicationInfo.extractPath);
                             }
@@ -352,7 +359,8 @@ namespace eCTDViewer4.DBBusiness
                             ClientRaacsUrl();
 
                         }
-                        UpdateReviwCache();
+                        if (tocDownloaded)
+                            UpdateReviwCache();
                         CreateChecksumTask();
                     }
 
@@ -697,7 +705,7 @@ namespace eCTDViewer4.DBBusiness
         {
             try
             {
-                if (!IsValidClient && !IsUrlValid( applicationInfo.userServletUrl))
+                if (!IsValidClient || !IsUrlValid( applicationInfo.userServletUrl))
                 {
                     return;
                 }
@@ -973,7 +981,7 @@ namespace eCTDViewer4.DBBusiness
             orgString = orgString.Replace("#", "2percent3");
             orgString = orgString.Replace("&", "2percent6");
             orgString = orgString.Replace(";", "3percentB");
-            orgString = orgString.Replace("''", "2percent7");
+            orgString = orgString.Replace("'", "2percent7");
             orgString = orgString.Replace("=", "3percentD");
             return orgString;
         }
