@@ -3337,7 +3337,7 @@ namespace eCTDViewer4.DBBusiness
 
                             sequenceNodeTag.isAdd = true;
 
-                            SetNodesToolTip(node.Nodes, node.Name);
+                            SetNodesToolTip(node.Nodes, treeView.Name);
 
                             EmptySectionApi.AddEmptySectionToTree(treeView.Name, key, dic_treeview_Seq);
                         }
@@ -3938,7 +3938,7 @@ namespace eCTDViewer4.DBBusiness
                                     node.Nodes.Add(node2);
                                 }
 
-                                SetNodesToolTip(node.Nodes, node.Name);
+                                SetNodesToolTip(node.Nodes, treeView.Name);
 
                                 // Empty sections are added by the activity id, while the sections
                                 // were keyed with the full activity key.
