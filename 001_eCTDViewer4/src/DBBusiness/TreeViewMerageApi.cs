@@ -155,11 +155,11 @@ namespace eCTDViewer4.DBBusiness
 
                                     if (LifecycleApi.all_ContextGroupLifecycle.ContainsKey(isCode))
                                     {
-                                        group_list.Add(isCode, LifecycleApi.all_ContextGroupLifecycle[isCode]);
+                                        group_list[isCode] = LifecycleApi.all_ContextGroupLifecycle[isCode];
                                     }
                                     else if (LifecycleApi.all_Lifecycle.ContainsKey(isCode))
                                     {
-                                        cycle_list.Add(isCode, LifecycleApi.all_Lifecycle[isCode]);
+                                        cycle_list[isCode] = LifecycleApi.all_Lifecycle[isCode];
                                     }
                                 }
                             }
@@ -198,13 +198,6 @@ namespace eCTDViewer4.DBBusiness
                             LifecycleApi.ShowContextGroupInfo(treeView.Name, group_list, string.Empty, TreeViewApi.dic_treeview_Toc);
                         }
 
-                        // The section-only filter is re-applied only when it is active for this
-                        // tree.
-                        if (FilterApi.dic_sectionOnly.ContainsKey(treeView.Name))
-                        {
-                            FilterApi.SetSectionOnly(treeView.SelectedNode);
-                        }
-
                         // The removed nodes are gone, so the first rebuilt sibling that matches
                         // the original name and type becomes the new selection. Every match
                         // receives the flipped isMerge flag.
@@ -225,6 +218,13 @@ namespace eCTDViewer4.DBBusiness
                                     s_node.Selected = true;
                                 }
                             }
+                        }
+
+                        // The section-only filter is re-applied only when it is active for this
+                        // tree.
+                        if (FilterApi.dic_sectionOnly.ContainsKey(treeView.Name))
+                        {
+                            FilterApi.SetSectionOnly(treeView.SelectedNode);
                         }
                     }
 
