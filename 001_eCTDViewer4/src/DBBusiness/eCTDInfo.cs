@@ -140,7 +140,9 @@ namespace eCTDViewer4.DBBusiness
             all_submissionType.Clear();
             all_submissionUnitType.Clear();
             all_governingAuthority.Clear();
+            all_Info_governingAuthority.Clear();
             all_docReference.Clear();
+            all_couByPath.Clear();
             all_sectionNum.Clear();
             all_studyCategory.Clear();
             all_contactParty.Clear();
