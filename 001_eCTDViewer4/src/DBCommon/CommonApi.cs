@@ -1107,7 +1107,7 @@ namespace eCTDViewer4.DBCommon
                         FileInfo fi = new FileInfo(file);
                         string destFilePath = Path.Combine(destPath, fi.Name);
                         File.Copy(file, destFilePath, true);  // 存在时执行覆盖
-                        break;
+                        continue;
 
                     }
                     // The match is a case-insensitive substring test on the full path, not only on
