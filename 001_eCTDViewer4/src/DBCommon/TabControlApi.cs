@@ -63,7 +63,7 @@ namespace eCTDViewer4.DBCommon
                 // buttons.
                 if (e.Index == tabControl.SelectedIndex)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.White), selectedRect);
+                    e.Graphics.FillRectangle(Brushes.White, selectedRect);
                 }
                 else
                 {
@@ -82,6 +82,7 @@ namespace eCTDViewer4.DBCommon
                 // The close icon sits one gap in from the right edge. With 14 pixel icons it
                 // starts at Right - 18, three pixels below the top.
                 e.Graphics.DrawImage(imgAdd, selectedRect.Right - imageKc - icon_width, selectedRect.Top + imageTop, imgAdd.Width, imgAdd.Height);
+                imgAdd.Dispose();
 
                 // Called with one icon width plus one gap, 18 in the example, before any history
                 // button offset is set.
@@ -108,6 +109,7 @@ namespace eCTDViewer4.DBCommon
                                 // 4*2 = Right - 40. Back goes at Right - 4 - 14*3 - 4*3 = Right -
                                 // 58, one icon plus one gap left of forward.
                                 e.Graphics.DrawImage(imgForward, selectedRect.Right - imageKc - icon_width * imageCount - imageKc * imageButton, selectedRect.Top + imageTop, imgForward.Width, imgForward.Height);
+                                imgForward.Dispose();
 
                                 // The stored offset is measured back from the tab's right edge. It
                                 // is 18*2 = 36 for forward, and 54 for back when both buttons
@@ -123,6 +125,7 @@ namespace eCTDViewer4.DBCommon
                                 imageButton++;
                                 Image imgBack = ResizeImage(Properties.Resources.back1, new Size(icon_width, icon_width));
                                 e.Graphics.DrawImage(imgBack, selectedRect.Right - imageKc - icon_width * imageCount - imageKc * imageButton, selectedRect.Top + imageTop, imgBack.Width, imgBack.Height);
+                                imgBack.Dispose();
 
                                 showDoc.showBackX = (icon_width + imageKc) * imageButton;
                             }
@@ -141,6 +144,7 @@ namespace eCTDViewer4.DBCommon
                                 imageButton++;
                                 Image imgForward = ResizeImage(Properties.Resources.forward, new Size(icon_width, icon_width));
                                 e.Graphics.DrawImage(imgForward, selectedRect.Right - imageKc - icon_width * imageCount - imageKc * imageButton, selectedRect.Top + imageTop, imgForward.Width, imgForward.Height);
+                                imgForward.Dispose();
 
                                 showDoc.showForwardX = (icon_width + imageKc) * imageButton;
                             }
@@ -151,6 +155,7 @@ namespace eCTDViewer4.DBCommon
                                 imageButton++;
                                 Image imgBack = ResizeImage(Properties.Resources.back1, new Size(icon_width, icon_width));
                                 e.Graphics.DrawImage(imgBack, selectedRect.Right - imageKc - icon_width * imageCount - imageKc * imageButton, selectedRect.Top + imageTop, imgBack.Width, imgBack.Height);
+                                imgBack.Dispose();
 
                                 showDoc.showBackX = (icon_width + imageKc) * imageButton;
                             }
@@ -177,6 +182,7 @@ namespace eCTDViewer4.DBCommon
                         // The state icon sits 2 pixels lower than the file icon and is followed by
                         // a 2 pixel gap. The file icon has no gap after it.
                         e.Graphics.DrawImage(imgItem, showTextLeft, selectedRect.Top + imageTop + 2, icon_width, icon_width);
+                        imgItem.Dispose();
 
                         showTextLeft += icon_width + 2;
                         imageCount++;
@@ -186,6 +192,7 @@ namespace eCTDViewer4.DBCommon
                     {
                         Image imgItem = ResizeImage(tabControl.ImageList.Images[fileImageIndex], new Size(icon_width, icon_width));
                         e.Graphics.DrawImage(imgItem, showTextLeft, selectedRect.Top + imageTop, icon_width, icon_width);
+                        imgItem.Dispose();
 
                         showTextLeft += icon_width;
                         imageCount++;
