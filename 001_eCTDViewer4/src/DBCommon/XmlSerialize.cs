@@ -46,9 +46,11 @@ namespace eCTDViewer4.DBCommon
                 CommonApi.CreateDirectoryNotExistByFile(pFile);
 
                 XmlSerializer xmlSer = new XmlSerializer(pObject.GetType());
-                System.IO.StreamWriter sw = new StreamWriter(pFile, (false), System.Text.Encoding.GetEncoding("GB2312"));
-                xmlSer.Serialize(sw, pObject);
-                sw.Close();
+                using (System.IO.StreamWriter sw = new StreamWriter(pFile, (false), System.Text.Encoding.GetEncoding("GB2312")))
+                {
+                    xmlSer.Serialize(sw, pObject);
+                    sw.Close();
+                }
             }
             catch(Exception ex)
             {
