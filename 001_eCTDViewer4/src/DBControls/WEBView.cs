@@ -186,6 +186,10 @@ namespace eCTDViewer4.DBControls
                     {
                         webBrowser.Navigate(historyList[indexHistory]);
                     }
+                    else
+                    {
+                        isNavigating = false;
+                    }
                     SetScrollPosition();
                 }
                 else
