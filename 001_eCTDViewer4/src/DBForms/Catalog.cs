@@ -103,7 +103,7 @@ namespace eCTDViewer4.DBForms
                 lvi.SubItems.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 lv_autoDiscover.Items.Add(lvi);
 
-                for (int i = 0; i < lv_autoDiscover.SelectedItems.Count; i++)
+                for (int i = lv_autoDiscover.SelectedItems.Count - 1; i >= 0; i--)
                 {
                     lv_autoDiscover.SelectedItems[i].Selected = false;
                 }
@@ -158,8 +158,12 @@ namespace eCTDViewer4.DBForms
                         {
                             if (lv_autoDiscover.Items[i].Checked)
                             {
+                                AutoDiscover discover = DiscoverApi.catalogList.Find(t => t.name == lv_autoDiscover.Items[i].Name);
                                 lv_autoDiscover.Items[i].Remove();
-                                DiscoverApi.DelAutoList(DiscoverApi.catalogList[i]);
+                                if (discover != null)
+                                {
+                                    DiscoverApi.DelAutoList(discover);
+                                }
                             }
                         }
                         // Rebuilds the rows from catalogList after the removals, so the view
