@@ -121,11 +121,13 @@ namespace eCTDViewer4.DBForms
                     SetMsg(String.Empty);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DBCommon.CommonApi.ShowMessage(ex.Message, MBIcon.Warning);
             }
             finally
             {
+                StopProgress();
                 SetProValueVisible(false);
             }
 
@@ -175,16 +177,17 @@ namespace eCTDViewer4.DBForms
         {
             _progressCts?.Cancel();
             _progressCts = new System.Threading.CancellationTokenSource();
+            System.Threading.CancellationToken token = _progressCts.Token;
 
             await System.Threading.Tasks.Task.Run(async () =>
             {
                 int lastValue = -1;
 
-                while (DBBusiness.DocumentReuseApi.folderProcess.proValue < 100)
+                while (!token.IsCancellationRequested && DBBusiness.DocumentReuseApi.folderProcess.proValue < 100)
                 {
 
                     int currentValue = (int)DBBusiness.DocumentReuseApi.folderProcess.proValue;
-                    if (currentValue != lastValue && currentValue > 0)
+                    if (currentValue != lastValue && currentValue > 0 && !token.IsCancellationRequested)
                     {
                         lastValue = currentValue;
                         UpdateUI(currentValue);
@@ -231,7 +234,7 @@ namespace eCTDViewer4.DBForms
             {
                 // Starts a search at once with the folder set by SetInfo.
                 FindReuseDoc();
-                isFirstShow = true;
+                isFirstShow = false;
             }
         }
 
