@@ -92,6 +92,8 @@ namespace eCTDViewer4.DBForms
             }
             catch (Exception ex)
             {
+                lv_chronology.EndUpdate();
+                ListViewApi.ShowNoDataLabel(lv_chronology, lab_noData);
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "chronology report show info  error", ex.ToString());
                 return;
             }
