@@ -445,6 +445,7 @@ namespace eCTDViewer4.DBForms
             catch (Exception ex)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "export toc view error", ex.ToString());
+                CommonApi.ShowMessage(ex.Message, MBIcon.Warning);
             }
         }
         #endregion
