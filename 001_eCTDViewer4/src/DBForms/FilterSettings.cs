@@ -203,13 +203,13 @@ namespace eCTDViewer4.DBForms
 
         /// <summary>
         /// setFilterFlag is set only here, so after the dialog closes it is true only if OK was
-        /// pressed. It is set even when SetFilter logged an error. Cancel stores nothing and leaves
-        /// the flag false.
+        /// pressed. It is cleared again when SetFilter logged an error. Cancel stores nothing and
+        /// leaves the flag false.
         /// </summary>
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            SetFilter();
             setFilterFlag = true;
+            SetFilter();
             this.Close();
         }
 
@@ -388,6 +388,7 @@ namespace eCTDViewer4.DBForms
             catch (Exception ex)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "set filter error", ex.ToString());
+                setFilterFlag = false;
             }
         }
 
