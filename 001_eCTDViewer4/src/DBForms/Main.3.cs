@@ -600,7 +600,9 @@ namespace eCTDViewer4.DBForms
             {
                 string key = tab_docVIew.SelectedTab.Name;
                 RemoveAndRefreshDocumentBtn(key);
+                TabPage _page = tab_docVIew.TabPages[index];
                 tab_docVIew.TabPages.RemoveAt(index);
+                _page.Dispose();
             }
             // Hides the tab control once the last page is gone, so the browser view returns.
             if (tab_docVIew.TabPages.Count == 0)
@@ -627,7 +629,9 @@ namespace eCTDViewer4.DBForms
                     if (tab_docVIew.Controls[i].Name != key)
                     {
                         Console.WriteLine("remove i =" + i + " ," + tab_docVIew.Controls[i].Text);
+                        Control _page = tab_docVIew.Controls[i];
                         tab_docVIew.Controls.RemoveAt(i);
+                        _page.Dispose();
                     }
                 }
                 tab_docVIew.ResumeLayout();
@@ -646,7 +650,13 @@ namespace eCTDViewer4.DBForms
         public void CloseAllDocumentView()
         {
             tab_docVIew.Visible = false;
+            Control[] _pages = new Control[tab_docVIew.Controls.Count];
+            tab_docVIew.Controls.CopyTo(_pages, 0);
             tab_docVIew.Controls.Clear();
+            foreach (Control _page in _pages)
+            {
+                _page.Dispose();
+            }
             RefreshDocumentBtn(string.Empty);
         }
         #endregion
