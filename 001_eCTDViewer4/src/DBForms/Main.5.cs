@@ -308,6 +308,7 @@ namespace eCTDViewer4.DBForms
             {
                 SetTreeviewFilter();
             }
+            fsf.Dispose();
         }
 
         private void administrativeToolStripMenuItem_Click(object sender, EventArgs e)
