@@ -344,8 +344,9 @@ namespace eCTDViewer4.DBForms
             }
             catch (Exception ex)
             {
-                // Failures are only logged. The user sees no message.
+                // Failures are logged and the error message is shown to the user.
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "export toc view error", ex.ToString());
+                CommonApi.ShowMessage(ex.Message, MBIcon.Warning);
             }
         }
 
@@ -615,10 +616,10 @@ namespace eCTDViewer4.DBForms
             if (nodeTag != null)
             {
                 // "Open with" applies only to file nodes and starts the shell's open-with dialog
-                // through rundll32, passing the node's name.
+                // through rundll32, passing the file's full path.
                 if (nodeTag.nodeType == NodeType.File)
                 {
-                    Process.Start("rundll32.exe", "shell32,OpenAs_RunDLL " + nodeTag.name);
+                    Process.Start("rundll32.exe", "shell32,OpenAs_RunDLL " + nodeTag.filePath);
                 }
             }
         }
