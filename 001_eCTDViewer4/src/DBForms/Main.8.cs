@@ -93,13 +93,12 @@ namespace eCTDViewer4.DBForms
 
         /// <summary>
         /// Places the modal picker just below the filter button. The button's top-left corner is
-        /// converted to screen coordinates and then to the new form's client coordinates, and Y is
-        /// moved down by the button height.
+        /// converted to screen coordinates, and Y is moved down by the button height.
         /// </summary>
         private void btn_status_filter_Click(object sender, EventArgs e)
         {
             srsForm = new SelectReviewStatus();
-            Point myMousePoint = srsForm.PointToClient(this.btn_filter_status.PointToScreen(new Point(0, 0)));
+            Point myMousePoint = this.btn_filter_status.PointToScreen(new Point(0, 0));
             srsForm.Location = new Point(myMousePoint.X, myMousePoint.Y + this.btn_filter_status.Height);
             srsForm.ShowDialog();
             
