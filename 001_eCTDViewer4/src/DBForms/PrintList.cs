@@ -4,7 +4,7 @@
  * AddPrintDoc, which resolves a document id or a plain path, so the queue outlives any one dialog.
  * On load, ShowInfo copies docList into rows whose Name is that key and whose Tag holds the path.
  * Removal must delete from both the list view and docList to keep them in step. Printing hands
- * each file to the shell "print" verb with the chosen printer name. CheckedAllFlag lets the
+ * each file to the shell "printto" verb with the chosen printer name. CheckedAllFlag lets the
  * select-all box and the row check events update each other without looping.
  */
 using eCTDViewer4.DBBusiness;
@@ -281,14 +281,15 @@ namespace eCTDViewer4.DBForms
                 {
                     Process p = new Process();
                     p.StartInfo.Arguments = "\"" + lab_Printer.Text + "\"";
-                    p.StartInfo.Verb = "print";
+                    p.StartInfo.Verb = "printto";
                     p.StartInfo.FileName = filePath;
                     p.StartInfo.CreateNoWindow = true;
-                    // The "print" verb works only through the shell, so UseShellExecute must stay
+                    // The "printto" verb works only through the shell, so UseShellExecute must stay
                     // true for this launch to print rather than run the file.
                     p.StartInfo.UseShellExecute = true;
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     p.Start();
+                    p.Dispose();
                 }
             }
             catch
@@ -312,9 +313,9 @@ namespace eCTDViewer4.DBForms
             {
                 if (lv_PrintList.SelectedItems.Count > 0)
                 {
-                    // Uses the single selected row (MultiSelect is off) and reads the text in its
-                    // File Location column, sub-item 5.
-                    string filePath = lv_PrintList.SelectedItems[0].SubItems[pathIndex].Text;
+                    // Uses the single selected row (MultiSelect is off) and reads the full path
+                    // kept in its Tag.
+                    string filePath = lv_PrintList.SelectedItems[0].Tag.ToString();
                     PrintSelect(filePath);
                 }
             }
