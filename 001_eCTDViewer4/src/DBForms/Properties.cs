@@ -101,7 +101,7 @@ namespace eCTDViewer4.DBForms
 
                 // An empty operation selects the standard layout, which keeps the document and
                 // eCTD tabs. Nothing in this class adds removed pages back to the tab control.
-                if (string.IsNullOrEmpty(contextOfUse.operation)) //展示eCTD Technical Properties
+                if (contextOfUse == null || string.IsNullOrEmpty(contextOfUse.operation)) //展示eCTD Technical Properties
                 {
                     tabControl.TabPages.Remove(tp_eCTD_fc);
                     tabControl.TabPages.Remove(tp_EAEU);
@@ -182,7 +182,7 @@ namespace eCTDViewer4.DBForms
                         // The checksum type is fixed text here. The checksum beside it comes from
                         // the document record.
                         text_fc_checksumType.Text = "md5";
-                        text_fc_checksum.Text = document.integrityCheck;
+                        text_fc_checksum.Text = document != null ? document.integrityCheck : string.Empty;
                         text_fc_href.Text = contextOfUse.href;//xink:href
                         text_fc_lang.Text = contextOfUse.lang;//xml:lang
                     }
@@ -379,6 +379,7 @@ namespace eCTDViewer4.DBForms
             {
                 // Failures are written to the log only; the user sees no message.
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "show leaf properties  error", ex.ToString());
+                lv_showKeyword.EndUpdate();
             }
         }
 
