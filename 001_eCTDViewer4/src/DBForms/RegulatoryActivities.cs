@@ -166,8 +166,9 @@ namespace eCTDViewer4.DBForms
             }
             catch (Exception ex)
             {
-                // Failures are only logged, so the user gets no message.
+                // Failures are logged and the user is shown the error message.
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "click export study list  error", ex.ToString());
+                CommonApi.ShowMessage(ex.Message, MBIcon.Warning);
             }
         }
         private void tsm_openReg_Click(object sender, EventArgs e)
