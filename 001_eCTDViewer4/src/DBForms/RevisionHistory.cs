@@ -250,9 +250,11 @@ namespace eCTDViewer4.DBForms
             var cou = TreeViewApi.GetCouByType(lv_VerifyResult.SelectedItems[0].Tag);
             if (cou != null)
             {
-                var p = new Properties();
-                p.ShowDocProperties(cou);
-                p.ShowDialog();
+                using (var p = new Properties())
+                {
+                    p.ShowDocProperties(cou);
+                    p.ShowDialog();
+                }
             }
             else
             {
