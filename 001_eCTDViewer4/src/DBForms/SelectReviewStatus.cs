@@ -29,6 +29,9 @@ namespace eCTDViewer4.DBForms {
 
         public SelectReviewStatus() {
             InitializeComponent();
+            foreach (Control item in panel_back.Controls) {
+                item.MouseLeave += new EventHandler(this.flowLayoutPanel1_MouseLeave);
+            }
         }
 
         public void GetAllStatus() {
