@@ -194,12 +194,15 @@ namespace eCTDViewer4.DBForms
                     if (selectLabel != null)
                     {
                         // The previous label goes back to the panel's plain font and black text.
-                        selectLabel.Font = pl_left.Font;
+                        SetLabelFont(selectLabel, pl_left.Font);
                         selectLabel.ForeColor = Color.Black;
                     }
                     selectLabel = select;
                     // One point larger and bold: a 9 pt panel font gives 10 pt bold.
-                    select.Font = new Font(GetBigFont(pl_left.Font, true), FontStyle.Bold);
+                    using (Font bigFont = GetBigFont(pl_left.Font, true))
+                    {
+                        SetLabelFont(select, new Font(bigFont, FontStyle.Bold));
+                    }
                     select.ForeColor = Color.FromArgb(183, 71, 42);
                     // Keeps the accent bar's column and sets its top 5 pixels below the label's
                     // top. For example, Bookmarks at Top 90 puts the bar at 95.
@@ -232,6 +235,16 @@ namespace eCTDViewer4.DBForms
             return font;
         }
 
+        private void SetLabelFont(Label label, Font font)
+        {
+            Font old = label.Font;
+            label.Font = font;
+            if (label.Font != old && old != pl_left.Font)
+            {
+                old.Dispose();
+            }
+        }
+
         /// <summary>
         /// Hovering enlarges any label except the selected one by one point, which leaves the
         /// selected label's bold font alone. MouseLeave puts back the panel font.
@@ -243,7 +256,7 @@ namespace eCTDViewer4.DBForms
                 Label label = (Label)sender;
                 if (selectLabel != label)
                 {
-                    label.Font = GetBigFont(pl_left.Font, true);
+                    SetLabelFont(label, GetBigFont(pl_left.Font, true));
                 }
             }
         }
@@ -255,7 +268,7 @@ namespace eCTDViewer4.DBForms
                 Label label = (Label)sender;
                 if (selectLabel != label)
                 {
-                    label.Font = GetBigFont(pl_left.Font, false);
+                    SetLabelFont(label, GetBigFont(pl_left.Font, false));
                 }
             }
         }
@@ -373,6 +386,10 @@ namespace eCTDViewer4.DBForms
             // There is no wrap-around. Up on Languages gives -1 and Down on System Log gives 6;
             // neither is in the map, so nothing changes.
             int num = label.TabIndex + direction;
+            if (this.dic_labelNum.ContainsKey(num) && !this.dic_labelNum[num].Visible)
+            {
+                num += direction;
+            }
             if (this.dic_labelNum.ContainsKey(num))
             {
                 this.SelectByLabelName(this.dic_labelNum[num].Name);
@@ -450,7 +467,7 @@ namespace eCTDViewer4.DBForms
                     case "RadioButton":
                     case "CheckBox":
                     case "Button":
-                    case "Textbox":
+                    case "TextBox":
                     case "NumericUpDown":
                     case "DBBookMarkTag":
                         rightControl = (Control)fieldInfos[i].GetValue(control);
