@@ -157,6 +157,7 @@ namespace eCTDViewer4.DBForms
             catch (Exception ex)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "study list show info  error", ex.ToString());
+                lv_studyList.EndUpdate();
             }
         }
         /// <summary>
@@ -322,7 +323,7 @@ namespace eCTDViewer4.DBForms
                         // Exactly one selected row from the context menu exports that study's full
                         // details. Several selected rows, or the Export List button, export a
                         // two-column table instead.
-                        if (lv_studyList.SelectedItems.Count == 1 && !exportAll)
+                        if (lv_studyList.SelectedItems.Count == 1 && !exportAll && GetListItemTag(lv_studyList.SelectedItems[0]) != null)
                         {
                             INFO_NodeTag node = GetListItemTag(lv_studyList.SelectedItems[0]);
                             switch (CommonApi.GetExtensionToLower(saveFileDialog1.FileName))
@@ -426,6 +427,7 @@ namespace eCTDViewer4.DBForms
                     StudyProperties sp = new StudyProperties();
                     sp.ShowStudyProperties(node);
                     sp.ShowDialog();
+                    sp.Dispose();
                 }
             }
         }
