@@ -62,6 +62,8 @@ namespace eCTDViewer4.DBForms
                     this.text_Title.Text = nodeTag.studyId_StudyTitle;
 
                     this.lv_showPro.BeginUpdate();
+                    try
+                    {
                     // Also removes the placeholder row with empty strings that InitializeComponent
                     // adds.
                     this.lv_showPro.Items.Clear();
@@ -91,7 +93,11 @@ namespace eCTDViewer4.DBForms
                             }
                         }
                     }
-                    this.lv_showPro.EndUpdate();
+                    }
+                    finally
+                    {
+                        this.lv_showPro.EndUpdate();
+                    }
                 }
             }
             catch (Exception ex)
