@@ -8,7 +8,8 @@
  * product boxes, and rebuilds the title from that base. Export asks for a file name, picks an
  * exporter by its extension, and each exporter reads the controls' current text, so the output
  * matches what is on screen. The three dictionaries are static, so every instance of the form
- * shares them and they outlive any one dialog; errors during export are only logged.
+ * shares them and they outlive any one dialog; errors during export are logged, and HTML and
+ * Excel export errors are also shown to the user.
  */
 using System;
 using System.Data;
@@ -220,7 +221,7 @@ namespace eCTDViewer4.DBForms
 
                 DataTable date = new DataTable();
                 // Column names come from the list headers; two equal header texts would make Add
-                // throw, and the catch below only logs it.
+                // throw, and the catch below logs it and shows the message.
                 for (int i = 0; i < LV_Matrix.Columns.Count; i++)
                 {
                     date.Columns.Add(LV_Matrix.Columns[i].Text);
@@ -243,6 +244,7 @@ namespace eCTDViewer4.DBForms
             catch (Exception e)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "tracking table export html or excel error", e.ToString());
+                CommonApi.ShowMessage(e.Message, MBIcon.Warning);
 
             }
         }
@@ -303,7 +305,7 @@ namespace eCTDViewer4.DBForms
             catch (Exception e)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "tracking table export excel error", e.ToString());
-
+                CommonApi.ShowMessage(e.Message, MBIcon.Warning);
             }
         }
 
