@@ -188,10 +188,10 @@ namespace eCTDViewer4.DBForms
         {
             try
             {
-                // Loops until the worker has counted at least as many rows as were collected,
-                // refreshing every 100 ms on the UI thread. Any exception, for example from
-                // Invoke, silently ends the loop.
-                while (fileNum < maxFileNum)
+                // Loops until the worker has counted at least as many rows as were collected or
+                // has finished, refreshing every 100 ms on the UI thread. Any exception, for
+                // example from Invoke, silently ends the loop.
+                while (fileNum < maxFileNum && !isFinish)
                 {
                     this.Invoke(new EventHandler((a, d) =>
                     {
@@ -265,8 +265,8 @@ namespace eCTDViewer4.DBForms
                                         document.isUnit = true;
                                         if (File.Exists(submission.regionXml_path))
                                         {
-                                            document.statedChecksum = CheckSum.GetFileCheckSum(submission.regionXml_path, false);
-                                            document.calculatedChecksum = submission.regionXml_checksum;
+                                            document.statedChecksum = submission.regionXml_checksum;
+                                            document.calculatedChecksum = CheckSum.GetFileCheckSum(submission.regionXml_path, false);
                                             if (CommonApi.ContainsString(document.statedChecksum, document.calculatedChecksum))
                                             {
                                                 document.checkStatus = VerifyStatus.successful;
@@ -522,7 +522,7 @@ namespace eCTDViewer4.DBForms
                                 if (submission.IsForwardCompatible)
                                 {
                                     path = Path.Combine(item.Key, "index.xml");
-                                    INFO_RiviewerChecksum r_indexChecksum = GetRiviewerChecksum(path);
+                                    INFO_RiviewerChecksum r_indexChecksum = GetRiviewerChecksum(submission.regionXml_path);
                                     INFO_Checksum document = new INFO_Checksum();
                                     document.key = submission.regionXml_path;
                                     document.title = r_indexChecksum.title;
@@ -575,7 +575,7 @@ namespace eCTDViewer4.DBForms
                                     {
                                         if (submission.dic_stf_checksum.ContainsKey(cou.stf_path))
                                         {
-                                            INFO_RiviewerChecksum r_checksum = GetRiviewerChecksum(item.Key);
+                                            INFO_RiviewerChecksum r_checksum = GetRiviewerChecksum(cou.stf_path);
                                             INFO_Checksum document = new INFO_Checksum();
                                             document.sequenceNumber = cou.sequenceNumber;
                                             document.id = submission.dic_stf_checksum[cou.stf_path].id;
@@ -583,7 +583,7 @@ namespace eCTDViewer4.DBForms
                                             document.title = submission.dic_stf_checksum[cou.stf_path].title;
                                             document.path = RiViewerApi.GetNoCachePath(cou.stf_path);
                                             document.statedChecksum = submission.dic_stf_checksum[cou.stf_path].checksum;
-                                            write.checkStatus = GetRiviewerChecksumStatus(r_checksum.checksumStatus);
+                                            document.checkStatus = GetRiviewerChecksumStatus(r_checksum.checksumStatus);
                                             list_stf.Add(cou.stf_path);
                                             list_document.Add(document);
                                             fileNum++;
