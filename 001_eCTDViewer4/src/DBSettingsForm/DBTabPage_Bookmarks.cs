@@ -30,7 +30,12 @@ namespace eCTDViewer4.DBSettingsForm
         {
             // Clearing first means a repeated InitConfig rebuilds the list instead of appending a
             // second set of rows.
+            Control[] oldRows = panel_bkTag.Controls.Cast<Control>().ToArray();
             panel_bkTag.Controls.Clear();
+            foreach (Control oldRow in oldRows)
+            {
+                oldRow.Dispose();
+            }
             for (int i = 0; i < ECTDSettings.configParam.BookMarkTags.Count; i++)
             {
                 INFO_BookMarkTag bookMarkTag = ECTDSettings.configParam.BookMarkTags[i];
