@@ -1,7 +1,7 @@
 /*
  * The custom initial view of the PDF window, kept in ConfigParam.pdfViewConfig. Layout and
  * navigation tab are item indices of the PDF window settings page, 0 meaning unchanged; a zoom
- * level above 10 is a percentage, a smaller one an item index.
+ * level of 10 or more is a percentage, a smaller one an item index.
  */
 namespace eCTDViewer4.DBBusiness
 {

@@ -73,9 +73,9 @@ namespace eCTDViewer4.DBSettingsForm
                 cbb_PageLayout.SelectedIndex = ECTDSettings.configParam.pdfViewConfig.PdfPageLayout;
                 cbb_NavigationTab.SelectedIndex = ECTDSettings.configParam.pdfViewConfig.PdfNavigationTab;
                 ckb_ShowAttachments.Checked = ECTDSettings.configParam.pdfViewConfig.IsShowAttachments;
-                // Stored values above 10 are percentages and smaller ones are item indices. For
-                // example, 150 shows "150%", while 3 selects "Fit Width".
-                if (ECTDSettings.configParam.pdfViewConfig.PdfZoomLevel > 10)
+                // Stored values of 10 or more are percentages and smaller ones are item indices.
+                // For example, 150 shows "150%", while 3 selects "Fit Width".
+                if (ECTDSettings.configParam.pdfViewConfig.PdfZoomLevel >= 10)
                 {
                     cbb_ZommLevel.Text = ECTDSettings.configParam.pdfViewConfig.PdfZoomLevel.ToString() + "%";
                 }
@@ -138,17 +138,17 @@ namespace eCTDViewer4.DBSettingsForm
         }
 
         /// <summary>
-        /// Returns 0 if nothing is selected or the text is empty. For "75%", every character is a
-        /// digit or '%', so 75 is parsed and kept because it lies in 10..1600. For "Fit Page", 'F'
-        /// stops the scan and the item index 2 is returned. For "200% ", the trailing space also
-        /// stops the scan, so the index 8 is returned.
+        /// Returns 0 if the text is empty, or if it is unlisted and not a percentage. For "75%",
+        /// every character is a digit or '%', so 75 is parsed and kept because it lies in
+        /// 10..1600. For "Fit Page", 'F' stops the scan and the item index 2 is returned. For
+        /// "200% ", the trailing space also stops the scan, so the index 8 is returned.
         /// </summary>
         private int SetZommLevel_Text
         {
             get
             {
                 int zommLevel = 0;
-                if (cbb_ZommLevel.SelectedIndex != -1 && cbb_ZommLevel.Text.Length > 0)
+                if (cbb_ZommLevel.Text.Length > 0)
                 {
                     int count = 0;
                     string tem = cbb_ZommLevel.Text;
@@ -173,7 +173,7 @@ namespace eCTDViewer4.DBSettingsForm
 
                     if (count > 0)
                     {
-                        zommLevel = int.Parse(cbb_ZommLevel.Text.Replace("%", ""));
+                        int.TryParse(cbb_ZommLevel.Text.Replace("%", ""), out zommLevel);
                         // A typed percentage outside 10..1600, such as "5%", falls back to 0, the
                         // "Original" item.
                         if (zommLevel < 10 || zommLevel > 1600)
@@ -181,7 +181,7 @@ namespace eCTDViewer4.DBSettingsForm
                             zommLevel = 0;
                         }
                     }
-                    else
+                    else if (cbb_ZommLevel.SelectedIndex != -1)
                     {
                         zommLevel = cbb_ZommLevel.SelectedIndex;
                     }
