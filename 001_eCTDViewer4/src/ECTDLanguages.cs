@@ -42,10 +42,10 @@ namespace eCTDViewer4
                 if (currentLanguage != language)
                 {
 
-                    currentLanguage = language;
-                    string language_path = AppDomain.CurrentDomain.BaseDirectory + "Languages\\language_" + currentLanguage + ".xml";
+                    string language_path = AppDomain.CurrentDomain.BaseDirectory + "Languages\\language_" + language + ".xml";
                     if (File.Exists(language_path))
                     {
+                        currentLanguage = language;
                         ECTDSettings.configParam.StartupPageAddr = Application.StartupPath + @"\docs\" + language + @"\help\index.html";
                         ECTDSettings.configParam.ActivationPath = Application.StartupPath + @"\docs\" + language + @"\activation.html";
                         // Must come first, because ReadLanguageXml keeps the first value for a key
@@ -66,7 +66,7 @@ namespace eCTDViewer4
                     }
                     else
                     {
-                        DBLog.WriteLog(DBLog.LogLevel.ERROR, "changed language file not exist", "language_" + currentLanguage + ".xml");
+                        DBLog.WriteLog(DBLog.LogLevel.ERROR, "changed language file not exist", "language_" + language + ".xml");
                     }
                 }
             }
