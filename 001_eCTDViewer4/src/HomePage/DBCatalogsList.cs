@@ -112,6 +112,12 @@ namespace eCTDViewer4.HomePage
                             {
                                 pl_title.Controls.Remove(DiscoverApi.dic_catalogsPage[name].catalog_lab);
                                 pl_listInfo.Controls.Remove(DiscoverApi.dic_catalogsPage[name].catalog_list);
+                                CatalogPage removedPage = DiscoverApi.dic_catalogsPage[name];
+                                if (selectCatalog == removedPage)
+                                {
+                                    selectCatalog = null;
+                                }
+                                removedPage.catalog_lab.Dispose();
                                 // Each name is removed from both panels and the dictionary; names
                                 // with no page are skipped, and the whole pending list is cleared
                                 // afterwards.
@@ -199,6 +205,7 @@ namespace eCTDViewer4.HomePage
                             {
                                 ToolTip tip = new ToolTip();
                                 tip.SetToolTip(lab, auto.name);
+                                lab.Disposed += (s, ev) => tip.Dispose();
                             }
                         }
 
@@ -252,9 +259,9 @@ namespace eCTDViewer4.HomePage
 
                 Home.homePage.ShowCatalogLabel();
             }
-            catch
+            catch (Exception ex)
             {
-
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "AddCatalogPage error", ex.ToString());
             }
         }
 
@@ -295,8 +302,14 @@ namespace eCTDViewer4.HomePage
                 color = SystemColors.ControlLight;
             }
 
-            graphics.FillPath(new SolidBrush(color), CreateTabPath(rectangle));
-            graphics.DrawString(label.Tag.ToString(), label.Font, new SolidBrush(Color.Black), textRectangle, format);
+            using (SolidBrush fillBrush = new SolidBrush(color))
+            using (GraphicsPath tabPath = CreateTabPath(rectangle))
+            using (SolidBrush textBrush = new SolidBrush(Color.Black))
+            {
+                graphics.FillPath(fillBrush, tabPath);
+                graphics.DrawString(label.Tag.ToString(), label.Font, textBrush, textRectangle, format);
+            }
+            format.Dispose();
 
             if (isActived)
             {
@@ -418,8 +431,18 @@ namespace eCTDViewer4.HomePage
         {
             // A new Font is built from the current one with only the style changed to bold or
             // regular.
-            label.Font = GetFont(label.Font, isSelect);
+            SetLabelFont(label, isSelect);
             label.Refresh();
+        }
+
+        private void SetLabelFont(Label label, bool isBold)
+        {
+            Font oldFont = label.Font;
+            label.Font = GetFont(oldFont, isBold);
+            if (label.Font != oldFont && oldFont != pl_title.Font)
+            {
+                oldFont.Dispose();
+            }
         }
 
         /// <summary>
@@ -440,7 +463,7 @@ namespace eCTDViewer4.HomePage
                 Label label = (Label)sender;
                 // Bold doubles as the hover marker that DrawLabel turns into the ControlLight
                 // background.
-                label.Font = GetFont(label.Font, true);
+                SetLabelFont(label, true);
             }
         }
 
@@ -453,7 +476,7 @@ namespace eCTDViewer4.HomePage
                 // look.
                 if (selectLabelName != label.Name)
                 {
-                    label.Font = GetFont(label.Font, false);
+                    SetLabelFont(label, false);
                 }
             }
         }
