@@ -591,6 +591,8 @@ namespace eCTDViewer4.HomePage
         {
             // Clears both the row objects and the displayed controls. The scrollbar flag, page
             // size and height baseline are then recalculated for the current panel height.
+            foreach (DBListItem oldItem in list_item)
+                oldItem.Dispose();
             list_item.Clear();
             pl_itemList.Controls.Clear();
             hasScroll = false;
@@ -810,9 +812,9 @@ namespace eCTDViewer4.HomePage
                 //如果space分开的2部分是 app type 和 ID
                 if (!contains && strSearch.Any(char.IsWhiteSpace))
                 {
-                    // Splits only at the first space. "NDA 12 3" gives "NDA" for the type and "12
+                    // Splits only at the first whitespace. "NDA 12 3" gives "NDA" for the type and "12
                     // 3" for the ID, and both parts must match.
-                    string[] arr = strSearch.Split(new[] { ' ' }, 2);
+                    string[] arr = strSearch.Split((char[])null, 2);
                     contains = CommonApi.ContainsString(app.type, arr[0]) && CommonApi.ContainsString(app.ID, arr[1]);
                 }
                 return contains;
@@ -1036,6 +1038,8 @@ namespace eCTDViewer4.HomePage
             {
                 Task.Run(() =>
                 {
+                    try
+                    {
                     CommonApi.SetXmlformatLog(false);//将 xmlformat刷新 和discover集成放到一起，放开_entry冲突问题。目前重复刷新会出问题
                     //判断是否为第一次添加目录，是则直接遍历，否则查询文件内容
                     if (CanStartDiscover())
@@ -1061,7 +1065,7 @@ namespace eCTDViewer4.HomePage
                         string filePath = DiscoverApi.appListPath + "\\" + discoverInfo.GetSaveName() + ".xml";
                         if (File.Exists(filePath))
                         {
-                            list_discover = DiscoverApi.ReadListInfo(filePath);
+                            list_discover = DiscoverApi.ReadListInfo(filePath) ?? new List<AppInfo>();
                             // Re-registers every saved group in ECTDInfo.application_group, keyed
                             // by application ID and then sequence number. Existing keys are
                             // skipped, so a second load does not throw on Dictionary.Add.
@@ -1082,6 +1086,15 @@ namespace eCTDViewer4.HomePage
                         }
                     }
 
+                    }
+                    catch (Exception ex)
+                    {
+                        DBLog.WriteLog(DBLog.LogLevel.ERROR, " Discover Submission error", ex.ToString());
+                    }
+                    finally
+                    {
+                        CommonApi.SetXmlformatLog(true);
+                    }
                     folderProcess.proValue = 100;
                     ShowListInfo(list_discover);
 
@@ -1091,7 +1104,6 @@ namespace eCTDViewer4.HomePage
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, " Discover Submission error", e.ToString());
             }
-            CommonApi.SetXmlformatLog(true);
         }
 
         /// <summary>
