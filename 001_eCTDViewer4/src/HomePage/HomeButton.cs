@@ -24,6 +24,7 @@ namespace eCTDViewer4.HomePage
         }
         protected override void OnGotFocus(System.EventArgs e)
         {
+            base.OnGotFocus(e);
             if (Home.HasHome())
             {
                 Home.homePage.SetLeftBtnAcvtive(this);
