@@ -302,9 +302,8 @@ namespace eCTDViewer4.MelreBex
             // Adds one EAEU element whenever dic_EAEU_INFO has entries, then one child per entry:
             // the key becomes the element name and the value its text. ApplicationNumber and empty
             // values are skipped, so the block can end up empty; entries ApplicationNumber="N1"
-            // and Note="" give a bare EAEU element. This catch discards exceptions without
-            // logging, so a key that is not a valid XML name silently stops the block and keeps
-            // the children already added.
+            // and Note="" give a bare EAEU element. This catch logs exceptions, so a key that
+            // is not a valid XML name stops the block and keeps the children already added.
             try
             {
                 if (cou.dic_EAEU_INFO.Count > 0)
@@ -323,7 +322,10 @@ namespace eCTDViewer4.MelreBex
                     }
                 }
             }
-            catch (System.Exception) { }
+            catch (System.Exception ex)
+            {
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "AddEAEUAttr error", ex.ToString());
+            }
         }
 
         //2.2.1.6 empty section
@@ -1329,7 +1331,7 @@ namespace eCTDViewer4.MelreBex
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 dic.Add("root", list[i]);
                 dic.Add("extension", appName);
-                AddNode(node_appReference, node_id, dic);
+                AddAttr(node_id, dic);
             }
         }
 
