@@ -109,7 +109,7 @@ namespace eCTDViewer4.MelreBex
                         ValidationType = ValidationType.None,
                         MaxCharactersInDocument = 0,
                         MaxCharactersFromEntities = 0,
-                        DtdProcessing = DtdProcessing.Parse,
+                        DtdProcessing = DtdProcessing.Ignore,
                         XmlResolver = null,
                     };
                     using (XmlReader reader = XmlReader.Create(path, settings))
@@ -132,8 +132,10 @@ namespace eCTDViewer4.MelreBex
                             bool isEDocCode = false;
                             string eaeuCachePath = backbone.GetSequenceCachePath(ForwardCompatibleCache.cachePath);
                             CommonApi.CreateDirectoryNotExistByDir(eaeuCachePath);
-                            while (reader.Read())
+                            bool skipRead = false;
+                            while (skipRead || reader.Read())
                             {
+                                skipRead = false;
                                 if (reader.IsStartElement())
                                 {
                                     string name = reader.LocalName;
@@ -148,6 +150,7 @@ namespace eCTDViewer4.MelreBex
                                     }
                                     if (isEDocCode)
                                     {
+                                        skipRead = !reader.IsEmptyElement;
                                         string content = GetElementContent(reader);
                                         if (name == "ApplicationId")
                                         {
@@ -272,8 +275,10 @@ namespace eCTDViewer4.MelreBex
                 int tagDepth = reader.Depth;
                 reader.Read();
                 StringBuilder sb_eaeu = new StringBuilder();
-                while (reader.Depth > tagDepth && reader.Read())
+                bool skipRead = true;
+                while ((skipRead || reader.Read()) && (reader.Depth > tagDepth || (reader.Depth == tagDepth && reader.NodeType == System.Xml.XmlNodeType.EndElement)))
                 {
+                    skipRead = false;
                     string nodeName = reader.LocalName;
                     if (reader.NodeType == System.Xml.XmlNodeType.Element)
                     {
@@ -281,6 +286,7 @@ namespace eCTDViewer4.MelreBex
                         {
                             sb_eaeu.Clear();
                             sb_eaeu.Append(reader.ReadElementContentAsString());
+                            skipRead = true;
                         }
                         else
                         {
@@ -290,6 +296,7 @@ namespace eCTDViewer4.MelreBex
                                 DrugAttributeEnumText = reader.GetAttribute("AttributeKindName");
                             }
 
+                            skipRead = !reader.IsEmptyElement;
                             string content = GetElementContent(reader);
                             if (!string.IsNullOrEmpty(content))
                             {
@@ -385,7 +392,7 @@ namespace eCTDViewer4.MelreBex
             }
             catch (Exception ex)
             {
-
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "ForwardCompatible_EAEU ReadRegistrationDossierDetails error", ex.ToString());
             }
         }
 
