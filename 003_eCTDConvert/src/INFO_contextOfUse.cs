@@ -195,6 +195,8 @@ public class INFO_contextOfUse
 
     private void SetStudyInfo()
     {
+        studyId = string.Empty;
+        studyTitle = string.Empty;
         if (hasStudyID_StudyTitle)
         {
             studyTitle = studyID_StudyTitle.displayName;
@@ -202,7 +204,7 @@ public class INFO_contextOfUse
             // Splits the display name at the first occurrence of the first separator in
             // ECTDInfo.StudySeparator that it contains. With "S01_$Oral toxicity" and separator
             // "_$", studyId becomes "S01" and studyTitle becomes "Oral toxicity". Without any
-            // separator the whole display name stays as the title and studyId is not assigned.
+            // separator the whole display name stays as the title and studyId stays empty.
             for (int i = 0; i < ECTDInfo.StudySeparator.Length; i++)
             {
                 string seprator = ECTDInfo.StudySeparator[i];
