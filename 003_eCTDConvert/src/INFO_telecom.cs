@@ -28,9 +28,9 @@ public class INFO_telecom
             else if (CommonApi.ContainsString("fax", capabilities))
                 temp += "Fax Number";
         }
-        if (!string.IsNullOrEmpty(capabilities))
+        if (!string.IsNullOrWhiteSpace(temp))
         {
-            result = result + " (" + temp + ")";
+            result = result + " (" + temp.Trim() + ")";
         }
         return result;
     }
