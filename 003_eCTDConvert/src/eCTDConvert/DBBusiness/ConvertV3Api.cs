@@ -371,8 +371,12 @@ namespace eCTDConvert.DBBusiness
                                             {
                                                 nodeExtension = dic_nodeExtension[nodeExtensionKey];
                                             }
+                                            else
+                                            {
+                                                dic_nodeExtension.Add(nodeExtensionKey, nodeExtension);
+                                                node.AddXElement(nodeExtension);
+                                            }
                                             nodeExtension.Add(leaf_node);
-                                            node.AddXElement(nodeExtension);
                                         }
                                         else
                                         {
@@ -793,8 +797,12 @@ namespace eCTDConvert.DBBusiness
                                         {
                                             nodeExtension = dic_nodeExtension[nodeExtensionKey];
                                         }
+                                        else
+                                        {
+                                            dic_nodeExtension.Add(nodeExtensionKey, nodeExtension);
+                                            node.AddXElement(nodeExtension);
+                                        }
                                         nodeExtension.Add(leaf_node);
-                                        node.AddXElement(nodeExtension);
                                     }
                                     else
                                     {
@@ -2342,7 +2350,7 @@ namespace eCTDConvert.DBBusiness
                 XElement territory_node = GetXElement(x_root, new string[] { "territorialAuthority", "territory", "code" }, ns);
                 if (territory_node != null)
                 {
-                    informationRecipient.territory = Analyze_general(territory_node, "displaName", ns);
+                    informationRecipient.territory = Analyze_general(territory_node, "displayName", ns);
                 }
 
                 XElement governingAuthority_node = GetXElement(x_root, new string[] { "territorialAuthority", "governingAuthority" }, ns);
@@ -2524,7 +2532,7 @@ namespace eCTDConvert.DBBusiness
                         submission.review_statusCode = GetAttrVaule(review_node, new string[] { "statusCode" }, "code", ns);
 
                         XElement territory_node = GetXElement(review_node, new string[] { "author", "territorialAuthority", "territory", "code" }, ns);
-                        submission.territory = Analyze_general(territory_node, "displaName", ns);
+                        submission.territory = Analyze_general(territory_node, "displayName", ns);
 
                         XElement governingAuthority_node = GetXElement(review_node, new string[] { "author", "territorialAuthority", "governingAuthority", "name", "part" }, ns);
                         submission.governingAuthority = Analyze_general(governingAuthority_node, "value", ns);
