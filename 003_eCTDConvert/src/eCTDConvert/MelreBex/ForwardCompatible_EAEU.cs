@@ -100,7 +100,7 @@ namespace eCTDConvert.MelreBex
                         ValidationType = ValidationType.None,
                         MaxCharactersInDocument = 0, // 0表示无限制
                         MaxCharactersFromEntities = 0,
-                        DtdProcessing = DtdProcessing.Parse,
+                        DtdProcessing = DtdProcessing.Ignore,
                         XmlResolver = null
                     };
 
@@ -116,8 +116,10 @@ namespace eCTDConvert.MelreBex
                             backbone.path_region = path;
                             backbone.EAEUXmlName = Path.GetFileNameWithoutExtension(path);
                             bool currentNodeIsChange = false;
-                            while (reader.Read())
+                            bool pending = false;
+                            while (pending || reader.Read())
                             {
+                                pending = false;
                                 if (reader.IsStartElement())
                                 {
                                     string key = reader.LocalName;
@@ -135,6 +137,7 @@ namespace eCTDConvert.MelreBex
 
                                     if (currentNodeIsChange)
                                     {
+                                        pending = !reader.IsEmptyElement;
                                         string value = GetElementContent(reader);
                                         if (key == "ApplicationId")
                                         {
@@ -233,10 +236,12 @@ namespace eCTDConvert.MelreBex
                 int headDepth = reader.Depth;
                 reader.Read();
                 StringBuilder sb = new StringBuilder();
-                while (reader.Depth > headDepth)
+                bool pending = reader.Depth > headDepth;
+                while (pending || reader.Depth > headDepth)
                 {
-                    if (reader.Read())
+                    if (pending || reader.Read())
                     {
+                        pending = false;
                         string key = reader.LocalName;
                         if (reader.NodeType == XmlNodeType.Element)
                         {
@@ -244,9 +249,11 @@ namespace eCTDConvert.MelreBex
                             {
                                 sb.Clear();
                                 sb.Append(reader.ReadElementContentAsString());
+                                pending = true;
                             }
                             else
                             {
+                                pending = !reader.IsEmptyElement;
                                 string value = GetElementContent(reader);
                                 if (!string.IsNullOrEmpty(value))
                                 {
@@ -327,9 +334,9 @@ namespace eCTDConvert.MelreBex
                     }
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-                
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "ForwardCompatible_EAEU ReadRegistrationDossierDetails error", ex.ToString());
             }
         }
 
