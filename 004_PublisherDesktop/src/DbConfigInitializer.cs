@@ -465,7 +465,7 @@ namespace PublisherDesktop
                 string buildStr2 = version2.Substring(lastDot2 + 1);
 
                 // Callers use only the sign of the result, not its size.
-                int baseVersionCompare = string.Compare(baseVersion1, baseVersion2, StringComparison.Ordinal);
+                int baseVersionCompare = CompareBaseVersion(baseVersion1, baseVersion2);
                 if (baseVersionCompare != 0)
                 {
                     return baseVersionCompare;
@@ -489,6 +489,19 @@ namespace PublisherDesktop
             }
         }
 
+        private static int CompareBaseVersion(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            for (int i = 0; i < Math.Min(pa.Length, pb.Length); i++)
+            {
+                int na, nb;
+                int c = int.TryParse(pa[i], out na) && int.TryParse(pb[i], out nb) ? na.CompareTo(nb) : string.Compare(pa[i], pb[i], StringComparison.Ordinal);
+                if (c != 0) return c;
+            }
+            return pa.Length.CompareTo(pb.Length);
+        }
+
         private List<string> GetVersionFoldersBetween(string upgradeDir, string fromVersion, string toVersion)
         {
             var result = new List<string>();
@@ -505,7 +518,7 @@ namespace PublisherDesktop
                     .Where(f => IsValidVersionFolder(f))
                     .Select(v => new { Version = v, Parsed = ParseVersion(v) })
                     .Where(x => x.Parsed != null)
-                    .OrderBy(x => x.Parsed.VersionNumber)
+                    .OrderBy(x => x.Parsed.VersionNumber, Comparer<string>.Create(CompareBaseVersion))
                     .ThenBy(x => x.Parsed.BuildNumber)
                     .ToList();
 
@@ -556,7 +569,7 @@ namespace PublisherDesktop
 
         /// <summary>
         /// Holds the first three parts rebuilt as text and the fourth as a number; folder sorting
-        /// orders by the text first, then by the number.
+        /// orders by the first three parts numerically, then by the number.
         /// </summary>
         private class VersionInfo
         {
@@ -671,8 +684,9 @@ namespace PublisherDesktop
                     process.StartInfo = psi;
                     process.Start();
 
+                    var errorTask = process.StandardError.ReadToEndAsync();
                     string output = process.StandardOutput.ReadToEnd();
-                    string error = process.StandardError.ReadToEnd();
+                    string error = errorTask.Result;
 
                     // Both streams have already been read to the end. The wait of up to 30 seconds
                     // lets the process finish; if it has not exited, reading ExitCode throws and
