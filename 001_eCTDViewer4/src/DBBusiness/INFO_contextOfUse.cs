@@ -239,10 +239,12 @@ namespace eCTDViewer4.DBBusiness
         /// entry of ECTDInfo.StudySeparator that occurs in it, so the array order decides which
         /// separator wins. For example, if a separator were " - ", "S1 - Title" would give studyId
         /// "S1" and studyTitle "Title". With no separator present, studyTitle is the whole display
-        /// name and studyId keeps its previous value.
+        /// name and studyId stays empty.
         /// </summary>
         private void SetStudyInfo()
         {
+            this.studyId = string.Empty;
+            this.studyTitle = string.Empty;
             if (this.hasStudyID_StudyTitle)
             {
                 this.studyTitle = this.studyID_StudyTitle.displayName;
