@@ -964,8 +964,8 @@ namespace eCTDViewer4.DBBusiness
         /// <summary>
         /// Appends a label built from use and capabilities, e.g. value "123", use "WP" and
         /// capabilities "voice" give "123 (Work Place Phone Number)". With capabilities "fax" and
-        /// no use, the result is "123 (Fax Number)". When capabilities is empty no label is added,
-        /// even if use is set.
+        /// no use, the result is "123 (Fax Number)". With use "WP" and no capabilities, the result
+        /// is "123 (Work Place)".
         /// </summary>
         public string getAttributeValue()
         {
@@ -995,9 +995,9 @@ namespace eCTDViewer4.DBBusiness
                 }
             }
 
-            if (!String.IsNullOrEmpty(capabilities))
+            if (!String.IsNullOrWhiteSpace(tmp))
             {
-                attr += " (" + tmp + ")";
+                attr += " (" + tmp.Trim() + ")";
             }
             return attr;
         }
