@@ -392,9 +392,9 @@ namespace eCTDConvert.MelreBex
                     }
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                
+                DBLog.WriteLog(DBLog.LogLevel.ERROR, "AddEAEUAttr error", ex.ToString());
             }
         }
 
