@@ -5,7 +5,7 @@
  * or through a DataTable filled by a recursive tree walk. It then hands the sheet to SaveExcel,
  * which sizes the columns, writes the file and passes the path to CommonApi.IsOpenFile. Exceptions
  * are logged through DBLog and not rethrown, except in ListToExcel, which has no handler of its
- * own. A failed export therefore gives the caller no signal.
+ * own. A failed export therefore gives the caller no signal; SaveExcel shows the user its error.
  */
 using eCTDViewer4.DBBusiness;
 using LidorSystems.IntegralUI.Lists;
@@ -187,7 +187,7 @@ namespace eCTDViewer4.DBCommon
         /// <summary>
         /// Finishes any export. It forces the .xlsx extension, widens each of the first
         /// columnsCount columns to fit its longest text, overwrites the target file and hands the
-        /// path to CommonApi.IsOpenFile. Errors are logged and swallowed.
+        /// path to CommonApi.IsOpenFile. Errors are logged, shown to the user and swallowed.
         /// </summary>
         public static void SaveExcel(int columnsCount, IWorkbook fileWorkbook, ISheet sheet, string filePath)
         {
@@ -247,6 +247,7 @@ namespace eCTDViewer4.DBCommon
             catch (Exception exp)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, "SaveExcel error", exp.ToString());
+                CommonApi.ShowMessage(exp.Message, DBForms.MBIcon.Warning);
             }
         }
 

@@ -119,14 +119,15 @@ namespace eCTDViewer4.DBCommon
                 sw.Close();
                 fs.Close();
                 // The open step runs only after both streams are closed, so the file is complete
-                // on disk. If creating or writing throws, the error is logged and nothing is
-                // opened.
+                // on disk. If creating or writing throws, the error is logged and shown, and
+                // nothing is opened.
                 CommonApi.IsOpenFile(filePath);
 
             }
             catch (Exception ex)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, " save export file error", ex.ToString());
+                CommonApi.ShowMessage(ex.Message, DBForms.MBIcon.Warning);
             }
         }
         /// <summary>

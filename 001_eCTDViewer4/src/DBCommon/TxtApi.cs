@@ -3,7 +3,7 @@
  * ExportToc collects two header lines, then walks the tree depth first through GetTocInfo. That
  * walk adds one line per listed node and can copy the node's document. ExportTxt then writes the
  * lines and passes the path to CommonApi.IsOpenFile. Failures are logged through DBLog and not
- * rethrown, except in ReadTxt.
+ * rethrown, except in ReadTxt; ExportTxt also shows the user its error.
  */
 using System;
 using System.Collections.Generic;
@@ -42,6 +42,7 @@ namespace eCTDViewer4.DBCommon
             catch(Exception ex)
             {
                 DBLog.WriteLog(DBLog.LogLevel.ERROR, " export txt file error", ex.ToString());
+                CommonApi.ShowMessage(ex.Message, DBForms.MBIcon.Warning);
             }
         }
 
