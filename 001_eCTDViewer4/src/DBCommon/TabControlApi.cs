@@ -280,7 +280,9 @@ namespace eCTDViewer4.DBCommon
                         {
                             // Removing the page ends the loop at once, since the indexes after it
                             // have moved down.
+                            TabPage closedPage = tabControl.TabPages[i];
                             tabControl.TabPages.RemoveAt(i);
+                            closedPage.Dispose();
                             break;
                         }
 
