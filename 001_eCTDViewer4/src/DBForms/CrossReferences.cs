@@ -315,6 +315,7 @@ namespace eCTDViewer4.DBForms
                     Properties props = new Properties();
                     props.ShowDocProperties(_nodeTag);
                     props.ShowDialog();
+                    props.Dispose();
                 }
             }
         }

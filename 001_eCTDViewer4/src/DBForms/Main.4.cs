@@ -727,6 +727,7 @@ namespace eCTDViewer4.DBForms
                     Properties properties = new Properties();
                     properties.ShowDocProperties(cou);
                     properties.ShowDialog();
+                    properties.Dispose();
                 }
                 else
                 {

@@ -642,6 +642,7 @@ namespace eCTDViewer4.DBForms
                         Properties proInfo = new Properties();
                         proInfo.ShowDocProperties(nodeTag);
                         proInfo.ShowDialog();
+                        proInfo.Dispose();
                         break;
                     case NodeType.Section:
                     case NodeType.PIDocument:
@@ -658,6 +659,7 @@ namespace eCTDViewer4.DBForms
                         StudyProperties sp = new StudyProperties();
                         sp.ShowStudyProperties(nodeTag);
                         sp.ShowDialog();
+                        sp.Dispose();
                         break;
                 }
             }
@@ -861,6 +863,7 @@ namespace eCTDViewer4.DBForms
                         StudyProperties sp = new StudyProperties();
                         sp.ShowStudyProperties(nodeTag);
                         sp.ShowDialog();
+                        sp.Dispose();
                         return;
                 }
             }
