@@ -514,8 +514,17 @@ namespace eCTDViewer4
 						pl_info.Controls.Add(catalogs);
 					}
 					selectRecent = isRecnet;
+					Font oldRecent = lab_recnet.Font, oldCatalogs = lab_catalogs.Font;
 					lab_recnet.Font = GetFont(lab_recnet.Font, isRecnet);
 					lab_catalogs.Font = GetFont(lab_recnet.Font, !isRecnet);
+					if (lab_recnet.Font != oldRecent)
+					{
+						oldRecent.Dispose();
+					}
+					if (lab_catalogs.Font != oldCatalogs)
+					{
+						oldCatalogs.Dispose();
+					}
 					selectLabelName = isRecnet ? lab_recnet.Name : lab_catalogs.Name;
 					pl_Underlined.Location = new Point(isRecnet ? lab_recnet.Left : lab_catalogs.Left, pl_Underlined.Location.Y);
 					pl_Underlined.Width = isRecnet ? lab_recnet.Width : lab_catalogs.Width;
@@ -540,7 +549,12 @@ namespace eCTDViewer4
 				if (sender is Label)
 				{
 					Label lab = (Label)sender;
-					lab.Font = GetFont(lab.Font, true);
+					Font oldFont = lab.Font;
+					lab.Font = GetFont(oldFont, true);
+					if (lab.Font != oldFont)
+					{
+						oldFont.Dispose();
+					}
 				}
 			}
 
@@ -555,7 +569,12 @@ namespace eCTDViewer4
 					Label lab = (Label)sender;
 					if (selectLabelName != lab.Name)
 					{
-						lab.Font = GetFont(lab.Font, false);
+						Font oldFont = lab.Font;
+						lab.Font = GetFont(oldFont, false);
+						if (lab.Font != oldFont)
+						{
+							oldFont.Dispose();
+						}
 					}
 				}
 			}
