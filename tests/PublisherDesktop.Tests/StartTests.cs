@@ -82,6 +82,24 @@ namespace PublisherDesktop.Tests
         }
 
         [Fact]
+        public void UpgradeFoldersAreComparedByVersionNumberNotByText()
+        {
+            Assert.Equal(0, Start());
+            File.WriteAllText(Path.Combine(home, "version.properties"), "version_number=1.10.0\nbuild_number=1\n");
+            string upgrade = Path.Combine(home, "db", "upgrade");
+            foreach (var script in new[] { "1.9.0.1/001_a.sql|CREATE TABLE STEP(V INT);", "1.10.0.1/001_a.sql|INSERT INTO STEP VALUES(10);" })
+            {
+                string[] parts = script.Split('|');
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(upgrade, parts[0])));
+                File.WriteAllText(Path.Combine(upgrade, parts[0]), parts[1]);
+            }
+
+            Assert.Equal(0, Start());
+
+            Assert.Contains("\n10\n", Sql("SELECT LISTAGG(V, ',') FROM STEP"));
+        }
+
+        [Fact]
         public void SameVersionChangesNothing()
         {
             Assert.Equal(0, Start());
