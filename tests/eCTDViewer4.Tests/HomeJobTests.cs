@@ -189,6 +189,7 @@ namespace eCTDViewer4.Tests
             }
 
             Search("NEES", nees);
+            Search("nda\t123456", app);
             Search("nda 123456", app);
             Search("nda nees");
             Assert.True(viewer.IsShown("listcontrol_recnet", "lab_notKeyword"));
