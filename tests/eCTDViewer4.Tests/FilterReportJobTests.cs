@@ -85,6 +85,29 @@ namespace eCTDViewer4.Tests
         }
 
         /// <summary>
+        /// 0001 files a report of its own beside 0000's study, so the section stays and the study,
+        /// whose documents are all in 0000, goes with the sequence.
+        /// </summary>
+        [Fact]
+        public void SequenceFilterHidesAStudyBesideADocumentThatStays()
+        {
+            string app = Submissions.WriteV3Application(Path.Combine(root, "app"));
+            string index = Path.Combine(app, "0001", "index.xml");
+            Directory.CreateDirectory(Path.Combine(app, "0001", "m5"));
+            File.WriteAllText(Path.Combine(app, "0001", "m5", "report2.pdf"), "%PDF-1.4 report 2");
+            File.WriteAllText(index, File.ReadAllText(index).Replace("</m3-quality>", @"</m3-quality><m5-clinical-study-reports><m5-3-clinical-study-reports><m5-3-1-reports-of-biopharmaceutic-studies><m5-3-1-1-ba-stud-rep>
+<leaf ID=""r2"" operation=""new"" xlink:href=""m5/report2.pdf""><title>Report 2</title></leaf></m5-3-1-1-ba-stud-rep></m5-3-1-reports-of-biopharmaceutic-studies></m5-3-clinical-study-reports></m5-clinical-study-reports>"));
+            viewer.Open(app, "us");
+
+            viewer.Begin("filtersToolStripMenuItem_Click");
+            viewer.Enter("FilterSettings", "clb_SequencesFilter", "0000=False");
+            viewer.Push("FilterSettings", "btn_OK");
+
+            Assert.Equal(new[] { "Cover <0001>", QosReused, "QOS 2 <0001>", "Nomenclature <0001>", "Report 2 <0001>" }, Documents());
+            Assert.Empty(viewer.Errors);
+        }
+
+        /// <summary>
         /// The bookmark filter starts with every tag chosen, so a tag's item in the filter menu
         /// takes that tag away.
         /// </summary>
