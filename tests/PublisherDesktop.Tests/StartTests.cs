@@ -11,7 +11,7 @@ namespace PublisherDesktop.Tests
     /// </summary>
     public class StartTests : IDisposable
     {
-        private static readonly string Part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../004_PublisherDesktop"));
+        private static readonly string Part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../PublisherDesktop"));
         private readonly string root = Path.Combine(Path.GetTempPath(), "pd-" + Guid.NewGuid().ToString("N"));
         private readonly string home, ud;
 
