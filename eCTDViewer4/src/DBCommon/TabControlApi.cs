@@ -252,7 +252,7 @@ namespace eCTDViewer4.DBCommon
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
 
-            return (Image)b;
+            return b;
         }
 
         public static void TabControl_MouseDown(object sender, MouseEventArgs e)
