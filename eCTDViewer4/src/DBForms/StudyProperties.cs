@@ -64,35 +64,35 @@ namespace eCTDViewer4.DBForms
                     this.lv_showPro.BeginUpdate();
                     try
                     {
-                    // Also removes the placeholder row with empty strings that InitializeComponent
-                    // adds.
-                    this.lv_showPro.Items.Clear();
-                    if (nodeTag.contextOfUse.studyOrder != "9999")
-                    {
-                        ListViewItem lvi = new ListViewItem();
-                        lvi.Text = STUDY_ORDER;
-                        lvi.SubItems.Add(nodeTag.contextOfUse.studyOrder);
-                        // The list was just cleared, so this row always heads the list ahead of
-                        // the category rows.
-                        this.lv_showPro.Items.Insert(0, lvi);
-                    }
-
-                    if (nodeTag.contextOfUse.otherStudyPro.Count > 0)
-                    {
-                        foreach (KeyValuePair<string, DBBusiness.INFO_keyword> ITEM in nodeTag.contextOfUse.otherStudyPro)
+                        // Also removes the placeholder row with empty strings that InitializeComponent
+                        // adds.
+                        this.lv_showPro.Items.Clear();
+                        if (nodeTag.contextOfUse.studyOrder != "9999")
                         {
-                            // A category whose code maps to no name is skipped, so the list can
-                            // show fewer rows than otherStudyPro holds.
-                            string key_word = DBBusiness.StudyCategoryName.GetStudyCategoryName(ITEM.Value.value_code);
-                            if (!string.IsNullOrEmpty(key_word))
+                            ListViewItem lvi = new ListViewItem();
+                            lvi.Text = STUDY_ORDER;
+                            lvi.SubItems.Add(nodeTag.contextOfUse.studyOrder);
+                            // The list was just cleared, so this row always heads the list ahead of
+                            // the category rows.
+                            this.lv_showPro.Items.Insert(0, lvi);
+                        }
+
+                        if (nodeTag.contextOfUse.otherStudyPro.Count > 0)
+                        {
+                            foreach (KeyValuePair<string, DBBusiness.INFO_keyword> ITEM in nodeTag.contextOfUse.otherStudyPro)
                             {
-                                ListViewItem lvi = new ListViewItem();
-                                lvi.Text = key_word;
-                                lvi.SubItems.Add(ITEM.Value.displayName);
-                                this.lv_showPro.Items.Add(lvi);
+                                // A category whose code maps to no name is skipped, so the list can
+                                // show fewer rows than otherStudyPro holds.
+                                string key_word = DBBusiness.StudyCategoryName.GetStudyCategoryName(ITEM.Value.value_code);
+                                if (!string.IsNullOrEmpty(key_word))
+                                {
+                                    ListViewItem lvi = new ListViewItem();
+                                    lvi.Text = key_word;
+                                    lvi.SubItems.Add(ITEM.Value.displayName);
+                                    this.lv_showPro.Items.Add(lvi);
+                                }
                             }
                         }
-                    }
                     }
                     finally
                     {

@@ -1040,51 +1040,51 @@ namespace eCTDViewer4.HomePage
                 {
                     try
                     {
-                    CommonApi.SetXmlformatLog(false);//将 xmlformat刷新 和discover集成放到一起，放开_entry冲突问题。目前重复刷新会出问题
-                    //判断是否为第一次添加目录，是则直接遍历，否则查询文件内容
-                    if (CanStartDiscover())
-                    {
-                        // Full traversal, in the same order as RefreshDiscover. Here EndTime runs
-                        // after the XML is saved, and the auto-app list is not rewritten.
-                        folderProcess.InitTraversalNum(discoverInfo.path);
-                        InitDocReuseInfo();
-                        AnalyzePath(discoverInfo.path, 0);
-                        FindAllReusedDoc();
-                        DiscoverApi.SaveOneXml(discoverInfo.GetSaveName(), list_discover);
-                        DocumentReuseApi.SaveDocumentReuse();
-                        discoverInfo.EndTime();
-                        Memory.ClearMemory();
-                    }
-                    else
-                    {
-                        System.Threading.Thread.Sleep(50);//暂时显示0%
-                        // Jumps to 50 so the label shows movement while the saved list is read.
-                        folderProcess.proValue = 50;
-                        // Reuses the list saved by an earlier scan, named after the catalog's save
-                        // name in DiscoverApi.appListPath, instead of walking the folders.
-                        string filePath = DiscoverApi.appListPath + "\\" + discoverInfo.GetSaveName() + ".xml";
-                        if (File.Exists(filePath))
+                        CommonApi.SetXmlformatLog(false);//将 xmlformat刷新 和discover集成放到一起，放开_entry冲突问题。目前重复刷新会出问题
+                        //判断是否为第一次添加目录，是则直接遍历，否则查询文件内容
+                        if (CanStartDiscover())
                         {
-                            list_discover = DiscoverApi.ReadListInfo(filePath) ?? new List<AppInfo>();
-                            // Re-registers every saved group in ECTDInfo.application_group, keyed
-                            // by application ID and then sequence number. Existing keys are
-                            // skipped, so a second load does not throw on Dictionary.Add.
-                            for (int i = 0; i < list_discover.Count; i++)
+                            // Full traversal, in the same order as RefreshDiscover. Here EndTime runs
+                            // after the XML is saved, and the auto-app list is not rewritten.
+                            folderProcess.InitTraversalNum(discoverInfo.path);
+                            InitDocReuseInfo();
+                            AnalyzePath(discoverInfo.path, 0);
+                            FindAllReusedDoc();
+                            DiscoverApi.SaveOneXml(discoverInfo.GetSaveName(), list_discover);
+                            DocumentReuseApi.SaveDocumentReuse();
+                            discoverInfo.EndTime();
+                            Memory.ClearMemory();
+                        }
+                        else
+                        {
+                            System.Threading.Thread.Sleep(50);//暂时显示0%
+                            // Jumps to 50 so the label shows movement while the saved list is read.
+                            folderProcess.proValue = 50;
+                            // Reuses the list saved by an earlier scan, named after the catalog's save
+                            // name in DiscoverApi.appListPath, instead of walking the folders.
+                            string filePath = DiscoverApi.appListPath + "\\" + discoverInfo.GetSaveName() + ".xml";
+                            if (File.Exists(filePath))
                             {
-                                for (int j = 0; j < list_discover[i].Groups.Count; j++)
+                                list_discover = DiscoverApi.ReadListInfo(filePath) ?? new List<AppInfo>();
+                                // Re-registers every saved group in ECTDInfo.application_group, keyed
+                                // by application ID and then sequence number. Existing keys are
+                                // skipped, so a second load does not throw on Dictionary.Add.
+                                for (int i = 0; i < list_discover.Count; i++)
                                 {
-                                    GroupInfo group = list_discover[i].Groups[j];
-                                    if (!ECTDInfo.application_group.ContainsKey(group.applicationID))
+                                    for (int j = 0; j < list_discover[i].Groups.Count; j++)
                                     {
-                                        Dictionary<string, string> sd = new Dictionary<string, string>();
-                                        ECTDInfo.application_group.Add(group.applicationID, sd);
+                                        GroupInfo group = list_discover[i].Groups[j];
+                                        if (!ECTDInfo.application_group.ContainsKey(group.applicationID))
+                                        {
+                                            Dictionary<string, string> sd = new Dictionary<string, string>();
+                                            ECTDInfo.application_group.Add(group.applicationID, sd);
+                                        }
+                                        if (!ECTDInfo.application_group[group.applicationID].ContainsKey(group.sequenceNumber))
+                                            ECTDInfo.application_group[group.applicationID].Add(group.sequenceNumber, group.reference);
                                     }
-                                    if (!ECTDInfo.application_group[group.applicationID].ContainsKey(group.sequenceNumber))
-                                        ECTDInfo.application_group[group.applicationID].Add(group.sequenceNumber, group.reference);
                                 }
                             }
                         }
-                    }
 
                     }
                     catch (Exception ex)

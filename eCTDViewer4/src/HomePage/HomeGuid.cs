@@ -31,13 +31,13 @@ namespace eCTDViewer4.HomePage
             Rectangle rect = new Rectangle(this.Margin.Left, this.Margin.Top, realW, realH);
             using (GraphicsPath path = CreateRound(rect, CornerRadius))
             {
-            //抗锯齿  
-            e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            //设置画笔属性（前景色，宽1）并绘制路径  
-            using (Pen p = new Pen(this.ForeColor, 1))
-            {
-                e.Graphics.DrawPath(p, path);
-            }
+                //抗锯齿  
+                e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                //设置画笔属性（前景色，宽1）并绘制路径  
+                using (Pen p = new Pen(this.ForeColor, 1))
+                {
+                    e.Graphics.DrawPath(p, path);
+                }
             }
         }
         /// <summary>
