@@ -812,8 +812,8 @@ namespace eCTDViewer4.HomePage
                 //如果space分开的2部分是 app type 和 ID
                 if (!contains && strSearch.Any(char.IsWhiteSpace))
                 {
-                    // Splits only at the first whitespace. "NDA 12 3" gives "NDA" for the type and "12
-                    // 3" for the ID, and both parts must match.
+                    // Splits only at the first whitespace. "NDA 12 3" gives "NDA" for the type and
+                    // "12 3" for the ID, and both parts must match.
                     string[] arr = strSearch.Split((char[])null, 2);
                     contains = CommonApi.ContainsString(app.type, arr[0]) && CommonApi.ContainsString(app.ID, arr[1]);
                 }
