@@ -64,8 +64,8 @@ namespace eCTDViewer4.DBForms
                     this.lv_showPro.BeginUpdate();
                     try
                     {
-                        // Also removes the placeholder row with empty strings that InitializeComponent
-                        // adds.
+                        // Also removes the placeholder row with empty strings that
+                        // InitializeComponent adds.
                         this.lv_showPro.Items.Clear();
                         if (nodeTag.contextOfUse.studyOrder != "9999")
                         {

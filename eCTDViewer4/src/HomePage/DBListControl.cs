@@ -1044,8 +1044,8 @@ namespace eCTDViewer4.HomePage
                         //判断是否为第一次添加目录，是则直接遍历，否则查询文件内容
                         if (CanStartDiscover())
                         {
-                            // Full traversal, in the same order as RefreshDiscover. Here EndTime runs
-                            // after the XML is saved, and the auto-app list is not rewritten.
+                            // Full traversal, in the same order as RefreshDiscover. Here EndTime
+                            // runs after the XML is saved, and the auto-app list is not rewritten.
                             folderProcess.InitTraversalNum(discoverInfo.path);
                             InitDocReuseInfo();
                             AnalyzePath(discoverInfo.path, 0);
@@ -1060,15 +1060,15 @@ namespace eCTDViewer4.HomePage
                             System.Threading.Thread.Sleep(50);//暂时显示0%
                             // Jumps to 50 so the label shows movement while the saved list is read.
                             folderProcess.proValue = 50;
-                            // Reuses the list saved by an earlier scan, named after the catalog's save
-                            // name in DiscoverApi.appListPath, instead of walking the folders.
+                            // Reuses the list saved by an earlier scan, named after the catalog's
+                            // save name in DiscoverApi.appListPath, instead of walking the folders.
                             string filePath = DiscoverApi.appListPath + "\\" + discoverInfo.GetSaveName() + ".xml";
                             if (File.Exists(filePath))
                             {
                                 list_discover = DiscoverApi.ReadListInfo(filePath) ?? new List<AppInfo>();
-                                // Re-registers every saved group in ECTDInfo.application_group, keyed
-                                // by application ID and then sequence number. Existing keys are
-                                // skipped, so a second load does not throw on Dictionary.Add.
+                                // Re-registers every saved group in ECTDInfo.application_group,
+                                // keyed by application ID and then sequence number. Existing keys
+                                // are skipped, so a second load does not throw on Dictionary.Add.
                                 for (int i = 0; i < list_discover.Count; i++)
                                 {
                                     for (int j = 0; j < list_discover[i].Groups.Count; j++)
