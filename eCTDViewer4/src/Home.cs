@@ -514,17 +514,8 @@ namespace eCTDViewer4
 						pl_info.Controls.Add(catalogs);
 					}
 					selectRecent = isRecnet;
-					Font oldRecent = lab_recnet.Font, oldCatalogs = lab_catalogs.Font;
-					lab_recnet.Font = GetFont(lab_recnet.Font, isRecnet);
-					lab_catalogs.Font = GetFont(lab_recnet.Font, !isRecnet);
-					if (lab_recnet.Font != oldRecent)
-					{
-						oldRecent.Dispose();
-					}
-					if (lab_catalogs.Font != oldCatalogs)
-					{
-						oldCatalogs.Dispose();
-					}
+					CommonApi.ReplaceFont(lab_recnet, GetFont(lab_recnet.Font, isRecnet));
+					CommonApi.ReplaceFont(lab_catalogs, GetFont(lab_recnet.Font, !isRecnet));
 					selectLabelName = isRecnet ? lab_recnet.Name : lab_catalogs.Name;
 					pl_Underlined.Location = new Point(isRecnet ? lab_recnet.Left : lab_catalogs.Left, pl_Underlined.Location.Y);
 					pl_Underlined.Width = isRecnet ? lab_recnet.Width : lab_catalogs.Width;
@@ -549,12 +540,7 @@ namespace eCTDViewer4
 				if (sender is Label)
 				{
 					Label lab = (Label)sender;
-					Font oldFont = lab.Font;
-					lab.Font = GetFont(oldFont, true);
-					if (lab.Font != oldFont)
-					{
-						oldFont.Dispose();
-					}
+					CommonApi.ReplaceFont(lab, GetFont(lab.Font, true));
 				}
 			}
 
@@ -569,12 +555,7 @@ namespace eCTDViewer4
 					Label lab = (Label)sender;
 					if (selectLabelName != lab.Name)
 					{
-						Font oldFont = lab.Font;
-						lab.Font = GetFont(oldFont, false);
-						if (lab.Font != oldFont)
-						{
-							oldFont.Dispose();
-						}
+						CommonApi.ReplaceFont(lab, GetFont(lab.Font, false));
 					}
 				}
 			}

@@ -632,6 +632,21 @@ namespace eCTDViewer4.DBCommon
 
 
         /// <summary>
+        /// Gives the control a new font and disposes the one it had, unless the control kept it
+        /// (on .NET, Control.Font keeps the old font when the new one is equal) or it is keep, a
+        /// font that other controls share.
+        /// </summary>
+        public static void ReplaceFont(Control control, Font font, Font keep = null)
+        {
+            Font old = control.Font;
+            control.Font = font;
+            if (control.Font != old && old != keep)
+            {
+                old.Dispose();
+            }
+        }
+
+        /// <summary>
         /// 调整大小为实际屏幕工作区域大小
         /// </summary>
         /// <param name="control"></param>

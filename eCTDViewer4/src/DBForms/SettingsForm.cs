@@ -194,14 +194,14 @@ namespace eCTDViewer4.DBForms
                     if (selectLabel != null)
                     {
                         // The previous label goes back to the panel's plain font and black text.
-                        SetLabelFont(selectLabel, pl_left.Font);
+                        CommonApi.ReplaceFont(selectLabel, pl_left.Font, pl_left.Font);
                         selectLabel.ForeColor = Color.Black;
                     }
                     selectLabel = select;
                     // One point larger and bold: a 9 pt panel font gives 10 pt bold.
                     using (Font bigFont = GetBigFont(pl_left.Font, true))
                     {
-                        SetLabelFont(select, new Font(bigFont, FontStyle.Bold));
+                        CommonApi.ReplaceFont(select, new Font(bigFont, FontStyle.Bold), pl_left.Font);
                     }
                     select.ForeColor = Color.FromArgb(183, 71, 42);
                     // Keeps the accent bar's column and sets its top 5 pixels below the label's
@@ -235,16 +235,6 @@ namespace eCTDViewer4.DBForms
             return font;
         }
 
-        private void SetLabelFont(Label label, Font font)
-        {
-            Font old = label.Font;
-            label.Font = font;
-            if (label.Font != old && old != pl_left.Font)
-            {
-                old.Dispose();
-            }
-        }
-
         /// <summary>
         /// Hovering enlarges any label except the selected one by one point, which leaves the
         /// selected label's bold font alone. MouseLeave puts back the panel font.
@@ -256,7 +246,7 @@ namespace eCTDViewer4.DBForms
                 Label label = (Label)sender;
                 if (selectLabel != label)
                 {
-                    SetLabelFont(label, GetBigFont(pl_left.Font, true));
+                    CommonApi.ReplaceFont(label, GetBigFont(pl_left.Font, true), pl_left.Font);
                 }
             }
         }
@@ -268,7 +258,7 @@ namespace eCTDViewer4.DBForms
                 Label label = (Label)sender;
                 if (selectLabel != label)
                 {
-                    SetLabelFont(label, GetBigFont(pl_left.Font, false));
+                    CommonApi.ReplaceFont(label, GetBigFont(pl_left.Font, false), pl_left.Font);
                 }
             }
         }

@@ -437,12 +437,7 @@ namespace eCTDViewer4.HomePage
 
         private void SetLabelFont(Label label, bool isBold)
         {
-            Font oldFont = label.Font;
-            label.Font = GetFont(oldFont, isBold);
-            if (label.Font != oldFont && oldFont != pl_title.Font)
-            {
-                oldFont.Dispose();
-            }
+            CommonApi.ReplaceFont(label, GetFont(label.Font, isBold), pl_title.Font);
         }
 
         /// <summary>
