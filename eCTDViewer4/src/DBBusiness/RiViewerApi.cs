@@ -246,8 +246,6 @@ namespace eCTDViewer4.DBBusiness
                         outStream.Write(bs, 0, length);
                         length = stream.Read(bs, 0, bs.Length);
                     }
-                    outStream.Close();
-                    stream.Close();
                 }
             }
             catch (Exception ex)

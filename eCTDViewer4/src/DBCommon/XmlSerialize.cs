@@ -49,7 +49,6 @@ namespace eCTDViewer4.DBCommon
                 using (System.IO.StreamWriter sw = new StreamWriter(pFile, (false), System.Text.Encoding.GetEncoding("GB2312")))
                 {
                     xmlSer.Serialize(sw, pObject);
-                    sw.Close();
                 }
             }
             catch(Exception ex)
