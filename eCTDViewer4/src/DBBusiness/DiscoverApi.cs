@@ -96,8 +96,8 @@ namespace eCTDViewer4.DBBusiness
             }
         }
         /// <summary>
-        /// Returns an empty list when the file is missing or cannot be read, so callers always get
-        /// a list instead of an exception.
+        /// Returns an empty list when the file is missing, cannot be read or holds no application
+        /// list, so callers always get a list instead of an exception or null.
         /// </summary>
         public static List<AppInfo> ReadListInfo(String path)
         {
@@ -106,7 +106,7 @@ namespace eCTDViewer4.DBBusiness
             {
                 if (File.Exists(path))
                 {
-                    ret = XmlSerialize.ReadDataFromFile(path, typeof(List<AppInfo>)) as List<AppInfo>;
+                    ret = XmlSerialize.ReadDataFromFile(path, typeof(List<AppInfo>)) as List<AppInfo> ?? ret;
                 }
             }
             catch (Exception ex)

@@ -1065,7 +1065,7 @@ namespace eCTDViewer4.HomePage
                             string filePath = DiscoverApi.appListPath + "\\" + discoverInfo.GetSaveName() + ".xml";
                             if (File.Exists(filePath))
                             {
-                                list_discover = DiscoverApi.ReadListInfo(filePath) ?? new List<AppInfo>();
+                                list_discover = DiscoverApi.ReadListInfo(filePath);
                                 // Re-registers every saved group in ECTDInfo.application_group,
                                 // keyed by application ID and then sequence number. Existing keys
                                 // are skipped, so a second load does not throw on Dictionary.Add.
