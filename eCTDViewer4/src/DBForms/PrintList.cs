@@ -47,12 +47,6 @@ namespace eCTDViewer4.DBForms
             public string pages = "";
         }
 
-        /// <summary>
-        /// Sub-item index of the File Location column: sub-item 0 is the item's own text, then
-        /// sequence 1, title 2, size 3, pages 4 and showPath 5.
-        /// </summary>
-        private const int pathIndex = 5;
-
         public static bool isShowMsgTool = true;
 
         public static bool isAddMore = false;
