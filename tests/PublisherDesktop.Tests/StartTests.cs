@@ -47,6 +47,18 @@ namespace PublisherDesktop.Tests
 
         private string Text(string path) => File.ReadAllText(Path.Combine(root, path));
 
+        /// <summary>Writes each "folder/file.sql|statement" under the home's db/upgrade.</summary>
+        private void WriteUpgradeScripts(params string[] scripts)
+        {
+            string upgrade = Path.Combine(home, "db", "upgrade");
+            foreach (var script in scripts)
+            {
+                string[] parts = script.Split('|');
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(upgrade, parts[0])));
+                File.WriteAllText(Path.Combine(upgrade, parts[0]), parts[1]);
+            }
+        }
+
         [Fact]
         public void FirstStartCopiesVersionUnpacksDatabaseAndRunsTemplate()
         {
@@ -64,14 +76,8 @@ namespace PublisherDesktop.Tests
         {
             Assert.Equal(0, Start());
             File.WriteAllText(Path.Combine(home, "version.properties"), "version_number=1.0.0\nbuild_number=3\n");
-            string upgrade = Path.Combine(home, "db", "upgrade");
-            foreach (var script in new[] { "1.0.0.2/001_a.sql|CREATE TABLE STEP(V INT);", "1.0.0.2/002_b.sql|INSERT INTO STEP VALUES(2);",
-                                           "1.0.0.3/001_a.sql|INSERT INTO STEP VALUES(3);", "1.0.0.4/001_a.sql|INSERT INTO STEP VALUES(4);" })
-            {
-                string[] parts = script.Split('|');
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(upgrade, parts[0])));
-                File.WriteAllText(Path.Combine(upgrade, parts[0]), parts[1]);
-            }
+            WriteUpgradeScripts("1.0.0.2/001_a.sql|CREATE TABLE STEP(V INT);", "1.0.0.2/002_b.sql|INSERT INTO STEP VALUES(2);",
+                                "1.0.0.3/001_a.sql|INSERT INTO STEP VALUES(3);", "1.0.0.4/001_a.sql|INSERT INTO STEP VALUES(4);");
 
             Assert.Equal(0, Start());
 
@@ -86,13 +92,7 @@ namespace PublisherDesktop.Tests
         {
             Assert.Equal(0, Start());
             File.WriteAllText(Path.Combine(home, "version.properties"), "version_number=1.10.0\nbuild_number=1\n");
-            string upgrade = Path.Combine(home, "db", "upgrade");
-            foreach (var script in new[] { "1.9.0.1/001_a.sql|CREATE TABLE STEP(V INT);", "1.10.0.1/001_a.sql|INSERT INTO STEP VALUES(10);" })
-            {
-                string[] parts = script.Split('|');
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(upgrade, parts[0])));
-                File.WriteAllText(Path.Combine(upgrade, parts[0]), parts[1]);
-            }
+            WriteUpgradeScripts("1.9.0.1/001_a.sql|CREATE TABLE STEP(V INT);", "1.10.0.1/001_a.sql|INSERT INTO STEP VALUES(10);");
 
             Assert.Equal(0, Start());
 
