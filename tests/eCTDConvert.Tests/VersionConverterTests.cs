@@ -62,6 +62,7 @@ namespace eCTDConvert.Tests
             Assert.Equal("0001", (string)unit.Descendants(Hl7 + "sequenceNumber").Single().Attribute("value"));
         }
 
+        /// <summary>A second sequence whose number is not a number keeps its submissionunit.xml.</summary>
         [Fact]
         public void ConvertToV3WritesIndexMd5AndRegionalXml()
         {
@@ -75,6 +76,7 @@ namespace eCTDConvert.Tests
 <componentOf1><sequenceNumber value=""0000""/><submission><id><item root=""123456#0000""/></id><componentOf><application><id><item extension=""123456""/></id>
 {doc("d1", "QOS", "m2/qos.pdf")}{doc("d2", "Cover", "m1/us/cover.pdf")}</application></componentOf></submission></componentOf1>
 </submissionUnit></subject></controlActProcess></PORP_IN000001UV>");
+            string badUnitPath = Write("app/0001/submissionunit.xml", File.ReadAllText(unitPath).Replace(@"<sequenceNumber value=""0000""/>", @"<sequenceNumber value=""0001a""/>"));
 
             Assert.Equal(1, VersionConverter.ConvertToV3(Path.Combine(root, "app")));
 
@@ -91,6 +93,7 @@ namespace eCTDConvert.Tests
             Assert.Equal("123456", (string)regional.Descendants("application-number").Single());
             Assert.Equal("cover.pdf", (string)regional.Descendants("m1-2-cover-letters").Single().Element("leaf").Attribute(Xlink + "href"));
             Assert.False(File.Exists(unitPath));
+            Assert.True(File.Exists(badUnitPath));
         }
 
         [Fact]

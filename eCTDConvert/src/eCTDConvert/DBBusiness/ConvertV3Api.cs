@@ -162,9 +162,10 @@ namespace eCTDConvert.DBBusiness
 
         /// <summary>
         /// Copies the region's util folder from beside the running assembly into each unit folder,
-        /// then deletes that unit's submissionunit.xml and sha256.txt. A util folder that already
-        /// exists in the unit is left as it is, not merged. A missing source folder only skips the
-        /// copy. Any exception stops processing of the remaining units and is logged.
+        /// then, if the unit's index.xml was written, deletes that unit's submissionunit.xml and
+        /// sha256.txt. A util folder that already exists in the unit is left as it is, not merged. A
+        /// missing source folder only skips the copy. Any exception stops processing of the
+        /// remaining units and is logged.
         /// </summary>
         public static void CopyUtil_DelUnit(List<INFO_submissionUnit> list_unit)
         {
@@ -191,7 +192,11 @@ namespace eCTDConvert.DBBusiness
                         
                         string unitPath = CommonApi.GetCombineFullPath(list_unit[i].path, "submissionunit.xml");
                         string unitCheckPath = CommonApi.GetCombineFullPath(list_unit[i].path, "sha256.txt");
-                        // Deletion happens whether or not generation succeeded for this unit.
+                        // A unit whose index.xml was not written keeps its files.
+                        if (!File.Exists(CommonApi.GetCombineFullPath(list_unit[i].path, "index.xml")))
+                        {
+                            continue;
+                        }
                         if (File.Exists(unitPath))
                         {
                             File.Delete(unitPath);
