@@ -91,6 +91,25 @@ namespace eCTDViewer4.Tests
             Assert.Empty(viewer.Errors);
         }
 
+        /// <summary>A slash in the application number, which a sheet name may not hold, becomes a dash there.</summary>
+        [Fact]
+        public void ExportsTocAsXlsxForAnApplicationNumberWithASlash()
+        {
+            string unit = Path.Combine(Submissions.WriteV4(Path.Combine(root, "v4"), "1"), "submissionunit.xml");
+            File.WriteAllText(unit, File.ReadAllText(unit).Replace(@"extension=""123456""", @"extension=""123/456"""));
+            ViewerProcess viewer = ViewerProcess.StartLicensed("us", 365);
+            viewer.Open(Path.GetDirectoryName(unit), "us");
+
+            viewer.Perform("rBtn_ExportTocAll", Out("toc.xlsx"));
+
+            using (FileStream file = File.OpenRead(Path.Combine(Out("NDA 123-456"), "toc.xlsx")))
+            {
+                Assert.Equal("NDA 123-456", new XSSFWorkbook(file).GetSheetAt(0).SheetName);
+            }
+            Assert.Equal(new[] { Exported }, viewer.Notices);
+            Assert.Empty(viewer.Errors);
+        }
+
         [Fact]
         public void ExportsTheFilesOfASectionIntoAFolderNamedAfterTheApplication()
         {

@@ -83,7 +83,7 @@ namespace eCTDViewer4.DBCommon
             IWorkbook fileWorkbook = new XSSFWorkbook();
             ICellStyle commonStyle = GetCommonStyle(fileWorkbook);
             ICellStyle headStyle = GetHeadStyle(fileWorkbook);
-            ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText);
+            ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText.Replace("/", "-"));
             IRow row = sheet.CreateRow(0);
             AddICell(headStyle, row, 0, ECTDLanguages.GetShowInfo("ectd.application"));
             AddICell(commonStyle, row, 1, ECTDSettings.applicationText);
@@ -263,7 +263,7 @@ namespace eCTDViewer4.DBCommon
                 IWorkbook fileWorkbook = new XSSFWorkbook();
                 ICellStyle commonStyle = GetCommonStyle(fileWorkbook);
                 ICellStyle headStyle = GetHeadStyle(fileWorkbook);
-                ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText);
+                ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText.Replace("/", "-"));
                 DataTable dataTable = new DataTable();
                 string[] array = ECTDLanguages.GetShowInfo("str.export.toc.title").Split('|');
                 // A translation with the wrong number of '|' parts falls back to the built-in
@@ -445,7 +445,7 @@ namespace eCTDViewer4.DBCommon
                 IWorkbook fileWorkbook = new XSSFWorkbook();
                 ICellStyle commonStyle = GetCommonStyle(fileWorkbook);
                 ICellStyle headStyle = GetHeadStyle(fileWorkbook);
-                ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText);
+                ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText.Replace("/", "-"));
                 DataTable dataTable = new DataTable();
                 dataTable.Columns.Add(ECTDSettings.applicationText);
                 GetAttrSectionInfo(dataTable, node);
@@ -529,7 +529,7 @@ namespace eCTDViewer4.DBCommon
                 IWorkbook fileWorkbook = new XSSFWorkbook();
                 ICellStyle commonStyle = GetCommonStyle(fileWorkbook);
                 ICellStyle headStyle = GetHeadStyle(fileWorkbook);
-                ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText);
+                ISheet sheet = fileWorkbook.CreateSheet(ECTDSettings.applicationText.Replace("/", "-"));
                 DataTable dataTable = new DataTable();
                 dataTable.Columns.Add(ECTDSettings.applicationText);
                 GetCrossInfo(dataTable, node, 0);
