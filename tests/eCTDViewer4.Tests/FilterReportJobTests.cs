@@ -264,17 +264,21 @@ namespace eCTDViewer4.Tests
             Assert.Empty(viewer.Errors);
         }
 
-        /// <summary>The study tagging file, a v3.2.2 leaf, is checked against its MD5 checksum.</summary>
+        /// <summary>
+        /// The study tagging file, a v3.2.2 leaf, is checked against its MD5 checksum; a regional
+        /// backbone file that is gone is listed as not found.
+        /// </summary>
         [Fact]
         public void ChecksumReportPassesTheUnchangedFilesAndTheStudyTaggingFileAndFailsAChangedOne()
         {
             OpenApplication();
             File.AppendAllText(Path.Combine(root, "app/0000/m1/us/cover.pdf"), " changed");
+            File.Delete(Path.Combine(root, "app/0001/m1/us/us-regional.xml"));
 
             viewer.Begin("checksumVerificationReportToolStripMenuItem_Click");
             string[] rows = Until(() => viewer.Rows("VerifyResult", "lv_VerifyResult"));
 
-            Assert.Equal(new[] { "0000 | 0000.us-regional#c0000 | Failed | Cover" }, rows.Where(r => !r.Contains("Successful")).Select(Start));
+            Assert.Equal(new[] { "0001 |  | File not found | Regional Backbone file", "0000 | 0000.us-regional#c0000 | Failed | Cover" }, rows.Where(r => !r.Contains("Successful")).Select(Start));
             Assert.Contains("0000 | 0000.ich#stf1 | Successful | Bioavailability study", rows.Select(Start));
             Assert.Equal(All.Length + 5, rows.Length);
             Assert.Empty(viewer.Errors);

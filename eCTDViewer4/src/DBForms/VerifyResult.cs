@@ -271,15 +271,14 @@ namespace eCTDViewer4.DBForms
                                             {
                                                 document.checkStatus = VerifyStatus.successful;
                                             }
-
-                                            list_document.Add(document);
                                         }
                                         else
                                         {
                                             document.checkStatus = VerifyStatus.filenotfound;
                                         }
-                                        // The regional row is counted whether or not the file
-                                        // exists; a missing regional file produces no row.
+                                        // The regional row is listed and counted whether or not
+                                        // the file exists.
+                                        list_document.Add(document);
                                         fileNum++;
                                     }
                                     write.title = "Index Backbone file";
