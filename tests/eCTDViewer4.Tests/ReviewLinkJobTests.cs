@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Xml.Linq;
 using eCTDViewer4.Raacs;
 using Xunit;
@@ -25,7 +26,7 @@ namespace eCTDViewer4.Tests
         public ReviewLinkJobTests()
         {
             // The application's folder name names its copy in the viewer's review cache, so it is unique.
-            app = Submissions.WriteV4App(Path.Combine(root, Path.GetFileName(root)));
+            app = Submissions.WriteV4App(Path.Combine(root, "annulled-" + Path.GetFileName(root)));
             server = new ReviewServer.Server(app, port);
             server.Start();
         }
@@ -85,6 +86,26 @@ namespace eCTDViewer4.Tests
 
             viewer.Click("tsm_status_approved");
             Assert.Equal(new[] { "NDA 123456", "  Common Technical Document Summaries", "    Quality Overall Summary", "      QOS 2 <0001/Original>" }, Toc());
+            Assert.Empty(viewer.Errors);
+        }
+
+        /// <summary>The report shows the checksum the server computed for each file, though their paths hold the word "annulled".</summary>
+        [Fact]
+        public void ChecksumReportShowsTheChecksumsTheServerComputed()
+        {
+            viewer = ViewerProcess.Start(server.Link);
+
+            viewer.Begin("checksumVerificationReportToolStripMenuItem_Click");
+            string[] rows = new string[0];
+            for (int i = 0; i < 100 && rows.Length == 0; i++)
+            {
+                Thread.Sleep(100);
+                rows = viewer.Rows("VerifyResult", "lv_VerifyResult");
+            }
+
+            Assert.Equal(new[] { "submissionunit.xml", "submissionunit.xml", "Cover", "QOS", "Clinical Overview (rev)", "QOS 2" },
+                rows.Select(r => r.Split(new[] { " | " }, StringSplitOptions.None)[3]));
+            Assert.All(rows, r => Assert.Matches(" [0-9a-f]{64}$", r));
             Assert.Empty(viewer.Errors);
         }
 

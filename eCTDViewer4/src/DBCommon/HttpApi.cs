@@ -70,9 +70,10 @@ namespace eCTDViewer4.DBCommon
                 request.Timeout = 5000;
                 WebResponse wr = request.GetResponse();
                 StreamReader reader = new StreamReader(wr.GetResponseStream(), System.Text.Encoding.UTF8);
-                string result = reader.ReadToEnd().Replace("null", "");
+                string result = reader.ReadToEnd();
                 wr.Close();
-                return result;
+                // A body of null alone is given as an empty one; null inside the body stays.
+                return result == "null" ? "" : result;
             }
             catch (Exception ex)
             {
