@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 namespace eCTDViewer4.Tests
@@ -255,7 +254,7 @@ namespace eCTDViewer4.Tests
         {
             viewer.Open(Submissions.WriteV4Reuse(root), "us");
 
-            string reused = Until(() => Documents().Where(d => d.StartsWith("QOS <1/Original> <Cross reference:")).ToArray()).Single();
+            string reused = ViewerProcess.Until(() => Documents().Where(d => d.StartsWith("QOS <1/Original> <Cross reference:")).ToArray()).Single();
             viewer.Pick(reused);
             viewer.Begin("tsm_openDocument_Click");
 
@@ -276,7 +275,7 @@ namespace eCTDViewer4.Tests
             File.Delete(Path.Combine(root, "app/0001/m1/us/us-regional.xml"));
 
             viewer.Begin("checksumVerificationReportToolStripMenuItem_Click");
-            string[] rows = Until(() => viewer.Rows("VerifyResult", "lv_VerifyResult"));
+            string[] rows = ViewerProcess.Until(() => viewer.Rows("VerifyResult", "lv_VerifyResult"));
 
             Assert.Equal(new[] { "0001 |  | File not found | Regional Backbone file", "0000 | 0000.us-regional#c0000 | Failed | Cover" }, rows.Where(r => !r.Contains("Successful")).Select(Start));
             Assert.Contains("0000 | 0000.ich#stf1 | Successful | Bioavailability study", rows.Select(Start));
@@ -314,7 +313,7 @@ namespace eCTDViewer4.Tests
             viewer.Begin("lv_ReguActList_MouseClick", "RegulatoryActivities");
             viewer.Push("RegulatoryActivities", "btn_OpenActivity");
 
-            Assert.Equal(new[] { "123456: 0000,0001 *" }, Until(() => viewer.Rows("Main", "tv_Regulatory").Where(r => r.EndsWith(" *")).ToArray()));
+            Assert.Equal(new[] { "123456: 0000,0001 *" }, ViewerProcess.Until(() => viewer.Rows("Main", "tv_Regulatory").Where(r => r.EndsWith(" *")).ToArray()));
             Assert.Empty(viewer.Errors);
         }
 
@@ -371,7 +370,7 @@ namespace eCTDViewer4.Tests
             viewer.Begin("btn_Search_Click");
             viewer.Enter("Search", "text_string", text);
             viewer.Push("Search", "btn_search");
-            Until(SearchResults);
+            ViewerProcess.Until(SearchResults);
         }
 
         /// <summary>The documents the TOC shows (the nodes that name a sequence, not the drug substance heading).</summary>
@@ -389,16 +388,6 @@ namespace eCTDViewer4.Tests
         {
             string path = Directory.GetFiles(Path.Combine(root, "config"), file, SearchOption.AllDirectories).SingleOrDefault();
             return path == null ? null : File.ReadAllText(path);
-        }
-
-        /// <summary>What rows gives once it gives something (the viewer fills the list on a thread of its own), within ten seconds.</summary>
-        private static string[] Until(Func<string[]> rows)
-        {
-            for (int i = 0; i < 100 && rows().Length == 0; i++)
-            {
-                Thread.Sleep(100);
-            }
-            return rows();
         }
     }
 }

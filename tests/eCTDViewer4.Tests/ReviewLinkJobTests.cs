@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using System.Xml.Linq;
 using eCTDViewer4.Raacs;
 using Xunit;
@@ -96,12 +95,7 @@ namespace eCTDViewer4.Tests
             viewer = ViewerProcess.Start(server.Link);
 
             viewer.Begin("checksumVerificationReportToolStripMenuItem_Click");
-            string[] rows = new string[0];
-            for (int i = 0; i < 100 && rows.Length == 0; i++)
-            {
-                Thread.Sleep(100);
-                rows = viewer.Rows("VerifyResult", "lv_VerifyResult");
-            }
+            string[] rows = ViewerProcess.Until(() => viewer.Rows("VerifyResult", "lv_VerifyResult"));
 
             Assert.Equal(new[] { "submissionunit.xml", "submissionunit.xml", "Cover", "QOS", "Clinical Overview (rev)", "QOS 2" },
                 rows.Select(r => r.Split(new[] { " | " }, StringSplitOptions.None)[3]));

@@ -18,6 +18,16 @@ namespace eCTDViewer4.Tests
     /// </summary>
     public sealed partial class ViewerProcess
     {
+        /// <summary>What rows gives once it gives something (the viewer fills a list on a thread of its own), within ten seconds.</summary>
+        public static string[] Until(Func<string[]> rows)
+        {
+            for (int i = 0; i < 100 && rows().Length == 0; i++)
+            {
+                Thread.Sleep(100);
+            }
+            return rows();
+        }
+
         /// <summary>
         /// Runs the named event handler of an open form (of the main window when form is omitted) as
         /// its control does: a mouse handler gets a left click.
