@@ -262,9 +262,7 @@ namespace eCTDViewer4.Tests
         }
 
         /// <summary>
-        /// Waits, as a user does, until the viewer's progress window (Loading) has closed itself. It
-        /// runs a message loop of its own on another thread, and under Mono a scroll on the UI thread
-        /// meanwhile can wait for ever for an X event that the other loop has taken.
+        /// Waits, as a user does, until the viewer's progress window (Loading) has closed itself.
         /// </summary>
         private static void WaitForLoading()
         {

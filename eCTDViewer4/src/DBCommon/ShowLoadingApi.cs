@@ -1,10 +1,12 @@
 /*
- * Drives the Loading form. The Show methods reset openProValue to 0 and open one Loading form on a
- * thread of its own, so it keeps drawing while the caller's thread does the work; the Set methods
- * only move openProValue, which the form polls, and the form closes itself once the value reaches
- * 100. SetShowLoadingEnd forces that end. Folder progress stops at 99, because the folder walk
- * reports 100 before its tree is built and the caller's own end step closes the form.
+ * Drives the Loading form. The Show methods reset openProValue to 0 and open one Loading form, on
+ * Windows on a thread of its own so that it keeps drawing while the caller's thread does the work
+ * (ShowForm says why not elsewhere); the Set methods only move openProValue, which the form polls,
+ * and the form closes itself once the value reaches 100. SetShowLoadingEnd forces that end. Folder
+ * progress stops at 99, because the folder walk reports 100 before its tree is built and the
+ * caller's own end step closes the form.
  */
+using System;
 using System.Threading;
 using System.Windows.Forms;
 using eCTDViewer4.DBBusiness;
@@ -19,7 +21,7 @@ namespace eCTDViewer4.DBCommon
         public static bool isOpenAppComplete = false;
 
         /// <summary>
-        /// True from the moment a Loading form is requested until its thread ends, so a second
+        /// True from the moment a Loading form is requested until it is gone, so a second
         /// request while one is open only resets the value.
         /// </summary>
         private static bool isShowing = false;
@@ -101,24 +103,22 @@ namespace eCTDViewer4.DBCommon
                 }
                 isShowing = true;
             }
+            // Off Windows, libgdiplus lays out the text of all threads through one font map, which
+            // two threads drawing text at once corrupt. There the form opens on the caller's thread
+            // instead, drawn once now and again when that thread is free.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                Loading loading = new Loading();
+                loading.Disposed += (s, e) => isShowing = false;
+                loading.Show();
+                loading.Refresh();
+                return;
+            }
             Thread thread = new Thread(() =>
             {
                 try
                 {
-                    // Mono's X11 driver can throw out of this thread's message loop while the UI
-                    // thread draws; the loop is entered again until the form has closed itself.
-                    Loading form = new Loading();
-                    do
-                    {
-                        try
-                        {
-                            Application.Run(form);
-                        }
-                        catch
-                        {
-                        }
-                    }
-                    while (!form.IsDisposed);
+                    Application.Run(new Loading());
                 }
                 catch
                 {
